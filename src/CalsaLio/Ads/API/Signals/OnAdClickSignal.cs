@@ -1,0 +1,12 @@
+using CalsaLio.Ads.API.Data;
+using CalsaLio.Strange;
+
+namespace CalsaLio.Ads.API.Signals
+{
+    /// <summary>
+    /// Carries the show data of the clicked ad. It is a cross-context singleton.
+    /// </summary>
+    public class OnAdClickSignal : HSignal<AdShowData>
+    {
+    }
+}

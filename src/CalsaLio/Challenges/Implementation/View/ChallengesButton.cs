@@ -1,0 +1,5 @@
+using CalsaLio.Strange;
+
+namespace CalsaLio.Challenges.Implementation.View {
+    public class ChallengesButton : HButton { }
+}

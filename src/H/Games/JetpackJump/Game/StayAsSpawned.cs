@@ -1,0 +1,32 @@
+using System.Collections;
+using UnityEngine;
+
+namespace H.Games.JetpackJump.Game
+{
+    public class StayAsSpawned : MonoBehaviour
+    {
+        Vector3 position;
+        IEnumerator corutine;
+
+        void OnEnable()
+        {
+            corutine = waitTillEndOfFrame();
+            StartCoroutine(corutine);
+        }
+
+        void Update()
+        {
+            // The object is pinned every frame to the stored position, which is zero or the
+            // previous capture until this enable's capture runs.
+            transform.position = position;
+        }
+
+        IEnumerator waitTillEndOfFrame()
+        {
+            // The position is captured after this frame's updates, so moves made in the frame the
+            // object was enabled are kept.
+            yield return new WaitForEndOfFrame();
+            position = transform.position;
+        }
+    }
+}
