@@ -102,13 +102,19 @@ namespace H.Games.JetpackJump.Game
         private void Update()
         {
             // Once the run has ended, a press cannot start it again until a continue sets the
-            // state back.
+            // state back; it asks for a restart, which the platform refuses while a continue is
+            // offered.
             if (!IsInGameplay && gameState != GameState.End)
             {
                 if (GameInputController.IsPressed())
                 {
                     StartGame();
                 }
+            }
+            else if (gameState == GameState.End && GameInputController.IsPressed())
+            {
+                GameInputController.GetInstance().ResetInput();
+                HApi.Gameplay.RestartGame();
             }
 
             if (!IsInGameplay)

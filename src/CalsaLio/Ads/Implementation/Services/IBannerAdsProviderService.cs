@@ -1,0 +1,17 @@
+using UnityEngine.Events;
+
+namespace CalsaLio.Ads.Implementation.Services
+{
+    public interface IBannerAdsProviderService
+    {
+        /// <summary>
+        /// Raised with the banner's height once it shows.
+        /// </summary>
+        event UnityAction<float> OnBannerShow;
+        event UnityAction OnBannerClick;
+
+        string Provider { get; }
+        void CreateBanner();
+        void DestroyBanner();
+    }
+}

@@ -1,0 +1,7 @@
+namespace CalsaLio.Config
+{
+    public interface ILastConfigFetchTime
+    {
+        string Value { get; }
+    }
+}

@@ -1,0 +1,7 @@
+using CalsaLio.Economy.Bonuses.RetentionBonus.Data;
+using CalsaLio.Strange;
+
+namespace CalsaLio.Economy.Bonuses.RetentionBonus
+{
+    public class RetentionBonusCollectedSignal : HSignal<IBonusData> { }
+}

@@ -1,0 +1,5 @@
+// Namespaces that files of the first commit import but take no type from.
+namespace CalsaLio.Configuration { }
+namespace CalsaLio.Core.Signals.Services { }
+namespace CalsaLio.Database.API { }
+namespace CalsaLio.Utils.Environment { }

@@ -1,0 +1,8 @@
+using CalsaLio.Strange;
+
+namespace CalsaLio.Profile
+{
+    public class NicknameChangedSignal : HSignal { }
+
+    public class AvatarChangedSignal : HSignal { }
+}

@@ -1,0 +1,9 @@
+using JetBrains.Annotations;
+
+namespace CalsaLio.Save
+{
+    [UsedImplicitly]
+    public class CustomSaveModel : ICustomSaveModel
+    {
+    }
+}

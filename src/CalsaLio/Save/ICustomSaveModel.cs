@@ -1,0 +1,6 @@
+namespace CalsaLio.Save
+{
+    public interface ICustomSaveModel
+    {
+    }
+}

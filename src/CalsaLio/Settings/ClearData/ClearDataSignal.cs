@@ -1,0 +1,6 @@
+using CalsaLio.Strange;
+
+namespace CalsaLio.Settings.ClearData
+{
+    public class ClearDataSignal : HSignal { }
+}

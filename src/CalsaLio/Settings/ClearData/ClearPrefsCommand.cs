@@ -1,0 +1,14 @@
+using CalsaLio.Strange;
+using UnityEngine;
+
+namespace CalsaLio.Settings.ClearData
+{
+    public class ClearPrefsCommand : HCommand
+    {
+        public override void Execute()
+        {
+            PlayerPrefs.DeleteAll();
+            PlayerPrefs.Save();
+        }
+    }
+}

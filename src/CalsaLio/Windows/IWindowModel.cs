@@ -1,0 +1,7 @@
+namespace CalsaLio.Windows
+{
+    public interface IWindowModel
+    {
+        void Hide(Window window);
+    }
+}

@@ -1,0 +1,10 @@
+namespace H.Games.JetpackJump.Game
+{
+    public enum GameState
+    {
+        NotStarted,
+        Started,
+        Paused,
+        End
+    }
+}

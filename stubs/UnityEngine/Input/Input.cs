@@ -1,0 +1,24 @@
+// Stand-in for UnityEngine's Input: key and mouse-button state that the play script sets for one frame.
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+    public static class Input
+    {
+        internal static readonly HashSet<KeyCode> keysDown = new(), keysUp = new();
+        internal static bool mouseDown;
+
+        public static Vector3 mousePosition => Vector3.zero;
+        public static bool GetKeyDown(KeyCode key) => keysDown.Contains(key);
+        public static bool GetKeyUp(KeyCode key) => keysUp.Contains(key);
+        public static bool GetMouseButtonDown(int button) => button == 0 && mouseDown;
+
+        // Called after each frame the play script runs.
+        internal static void EndFrame()
+        {
+            keysDown.Clear();
+            keysUp.Clear();
+            mouseDown = false;
+        }
+    }
+}
