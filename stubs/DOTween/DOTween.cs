@@ -50,12 +50,12 @@ namespace DG.Tweening
             return n;
         }
 
-        // DOTween's hidden updater: advances every playing tween by the frame's scaled time.
+        // DOTween's hidden updater: advances every playing tween by the frame's scaled (or, SetUpdate(true), unscaled) time.
         private sealed class DOTweenComponent : MonoBehaviour
         {
             private void Update()
             {
-                foreach (var t in tweens.ToArray()) t.Update(Time.deltaTime);
+                foreach (var t in tweens.ToArray()) t.Update(t.unscaled ? Time.unscaledDeltaTime : Time.deltaTime);
                 tweens.RemoveAll(t => !t.active);
             }
 
@@ -73,7 +73,7 @@ namespace DG.Tweening
         internal int loops = 1;
         internal LoopType loopType;
         internal Ease ease = Ease.OutQuad;
-        internal bool relative, started, active = true;
+        internal bool relative, unscaled, started, active = true;
         internal TweenCallback onUpdate, onComplete;
         internal Sequence sequence;
 
@@ -246,6 +246,12 @@ namespace DG.Tweening
         public static T SetDelay<T>(this T t, float delay) where T : Tween
         {
             t.delay = delay;
+            return t;
+        }
+
+        public static T SetUpdate<T>(this T t, bool isIndependentUpdate) where T : Tween
+        {
+            t.unscaled = isIndependentUpdate;
             return t;
         }
 

@@ -4,6 +4,7 @@ using CalsaLio.Core.Models;
 using CalsaLio.Core.Signals;
 using CalsaLio.Development.API.Models;
 using CalsaLio.Economy;
+using CalsaLio.GameplayUI.Continue;
 using CalsaLio.LetterCollection.API;
 using CalsaLio.Score;
 using CalsaLio.Utils.Extensions;
@@ -24,6 +25,8 @@ namespace CalsaLio.API
             internal static IScoreModel scoreModel;
             internal static IAudioModel audioModel;
             internal static ILetterQuestModel letterQuestModel;
+            internal static GameRestartSignal gameRestart;
+            internal static IContinueTimerModel continueTimer;
 
             /// <summary>
             /// True when the game pauses, false when it resumes.
@@ -39,6 +42,17 @@ namespace CalsaLio.API
             public static void LoseGame(string reason)
             {
                 gameEndModel.TryEndGame(reason);
+            }
+
+            /// <summary>
+            /// Refused while a continue is offered.
+            /// </summary>
+            public static void RestartGame()
+            {
+                if (!continueTimer.IsOn)
+                {
+                    gameRestart.Dispatch();
+                }
             }
 
             public static void SetCurrentScore(int score)

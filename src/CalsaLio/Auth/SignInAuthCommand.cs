@@ -5,8 +5,8 @@ using UnityEngine;
 namespace CalsaLio.Auth
 {
     /// <summary>
-    /// Signs in anonymously. The launch does not wait: the player stays offline until it succeeds,
-    /// and from then on the leaderboard keeps the player's entry.
+    /// Signs in anonymously. The launch does not wait: the player stays offline until it succeeds.
+    /// Then the leaderboard starts keeping the player's entry.
     /// </summary>
     public class SignInAuthCommand : HCommand
     {
@@ -23,10 +23,7 @@ namespace CalsaLio.Auth
         private void OnSignInDone()
         {
             Debug.LogFormat("[{0}] Auth provider: {1}.", nameof(SignInAuthCommand), auth.CurrentAuthProvider);
-            if (auth.UserID != null)
-            {
-                leaderboard.Init();
-            }
+            leaderboard.Init();
         }
     }
 }

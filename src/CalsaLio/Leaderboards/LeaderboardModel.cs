@@ -7,7 +7,8 @@ using JetBrains.Annotations;
 namespace CalsaLio.Leaderboards
 {
     /// <summary>
-    /// Writes the signed-in player's leaderboard entry: at once, and again on each new best score.
+    /// Writes the signed-in player's leaderboard entry: at once, and again on each new best score
+    /// while signed in.
     /// </summary>
     [UsedImplicitly]
     public class LeaderboardModel
@@ -27,6 +28,11 @@ namespace CalsaLio.Leaderboards
 
         private void Submit(int bestScore)
         {
+            if (auth.UserID == null)
+            {
+                return;
+            }
+
             DB.Leaderboard.Nickname(auth.UserID).SetValueAsync(profile.Nickname);
             DB.Leaderboard.Avatar(auth.UserID).SetValueAsync(profile.Avatar);
             DB.Leaderboard.Score(auth.UserID).SetValueAsync(bestScore);

@@ -10,7 +10,8 @@ namespace CalsaLio.Windows
 {
     /// <summary>
     /// A window or popup made by WindowFactory. While shown it holds a back handler, newest on
-    /// top, so the back key hides the last one shown. Hiding destroys it.
+    /// top, so the back key hides the last one shown. Hiding destroys it. OnWindowStart is raised
+    /// from Start, after the constructor has filled it.
     /// </summary>
     public class Window : View
     {
@@ -29,10 +30,14 @@ namespace CalsaLio.Windows
             OnWindowStart.Dispatch();
         }
 
+        /// <summary>
+        /// With a delay the window stays hidden until then.
+        /// </summary>
         public void Show(float delay = 0)
         {
             if (delay > 0)
             {
+                gameObject.SetActive(false);
                 CoroutineManager.StartCoroutine(ShowAfter(delay));
                 return;
             }

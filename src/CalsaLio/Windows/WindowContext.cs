@@ -1,5 +1,7 @@
 using CalsaLio.Challenges.ContextBinding;
 using CalsaLio.LetterCollection.ContextBinding;
+using CalsaLio.Quit;
+using CalsaLio.Settings;
 using CalsaLio.Strange;
 using UnityEngine;
 
@@ -19,6 +21,8 @@ namespace CalsaLio.Windows
                 .To<BindChallengesWindowCommand>()
                 .To<BindChallengePopupCommand>()
                 .To<BindLettersWindowCommand>()
+                .To<BindSettingsWindowCommand>()
+                .To<BindQuitWindowCommand>()
                 .InSequence();
         }
     }

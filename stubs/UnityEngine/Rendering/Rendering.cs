@@ -97,7 +97,11 @@ namespace UnityEngine
         }
 
         public float aspect => (float)Screen.width / Screen.height;
+        public Color backgroundColor { get; set; }
+        public CameraClearFlags clearFlags { get; set; } = CameraClearFlags.Skybox;
     }
+
+    public enum CameraClearFlags { Skybox = 1, SolidColor = 2 }
 
     public class Canvas : Behaviour
     {

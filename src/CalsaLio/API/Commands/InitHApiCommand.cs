@@ -4,6 +4,7 @@ using CalsaLio.Core.Models;
 using CalsaLio.Core.Signals;
 using CalsaLio.Development.API.Models;
 using CalsaLio.Economy;
+using CalsaLio.GameplayUI.Continue;
 using CalsaLio.LetterCollection.API;
 using CalsaLio.Score;
 using CalsaLio.Strange;
@@ -19,6 +20,8 @@ namespace CalsaLio.API.Commands
         [Inject] private GamePauseSignal gamePause;
         [Inject] private GameResumeSignal gameResume;
         [Inject] private GameContinueSignal gameContinue;
+        [Inject] private GameRestartSignal gameRestart;
+        [Inject] private IContinueTimerModel continueTimer;
         [Inject] private IGameEndModel gameEndModel;
         [Inject] private IScoreModel scoreModel;
         [Inject] private IAudioModel audioModel;
@@ -35,6 +38,8 @@ namespace CalsaLio.API.Commands
             HApi.Gameplay.scoreModel = scoreModel;
             HApi.Gameplay.audioModel = audioModel;
             HApi.Gameplay.letterQuestModel = letterQuestModel;
+            HApi.Gameplay.gameRestart = gameRestart;
+            HApi.Gameplay.continueTimer = continueTimer;
             HApi.Utils.configService = configService;
             HApi.Development.customActionsModel = customActionsModel;
             HApi.Development.chromakeyModel = chromakeyModel;

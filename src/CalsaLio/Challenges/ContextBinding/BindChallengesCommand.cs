@@ -41,6 +41,7 @@ namespace CalsaLio.Challenges.ContextBinding {
             // GameEndSignal, but the model has already cleared the active challenge, so this
             // command does nothing in that case.
             commandBinder.GetBinding<GameEndSignal>().To<ChallengeFailOnGameEndCommand>();
+            commandBinder.GetBinding<GamePauseSignal>().To<ChallengePauseOnGamePauseCommand>();
             commandBinder.Bind<ChallengeFailSignal>().To<ChallengeFailCommand>();
             commandBinder.Bind<OnChallengeFailedSignal>().To<ShowChallengeFailPopupCommand>();
             commandBinder.Bind<ChallengeCancelSignal>().To<ChallengeCancelCommand>();

@@ -4,8 +4,7 @@ using CalsaLio.Development.Implementation.Commands;
 namespace CalsaLio.Development.Context
 {
     /// <summary>
-    /// Adds banner create and destroy dev actions. It is not part of the InitDevActionsSignal chain
-    /// shown.
+    /// Adds banner create and destroy dev actions.
     /// </summary>
     public class AddBannerActions : DevActionCommand
     {

@@ -47,6 +47,7 @@ namespace CalsaLio.Development.Context
                 .To<AddClearPrefsAndQuitAction>()
                 .To<AddToggleTopBarDevAction>()
                 .To<AddToggleChromakeyModeDevAction>()
+                .To<AddBannerActions>()
                 .InSequence();
         }
 

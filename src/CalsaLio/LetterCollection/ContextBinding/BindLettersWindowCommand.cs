@@ -29,6 +29,9 @@ namespace CalsaLio.LetterCollection.ContextBinding
             mediationBinder.BindView<FreeLetterButton>()
                 .ToMediator<FreeLetterButtonMediator>();
 
+            mediationBinder.BindView<LettersWindowCloseButton>()
+                .ToMediator<LettersWindowCloseButtonMediator>();
+
 
             mediationBinder.BindView<LettersWidget>()
                 .ToMediator<LettersWidgetUIMediator>();

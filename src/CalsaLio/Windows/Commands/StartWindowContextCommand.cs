@@ -13,9 +13,7 @@ namespace CalsaLio.Windows.Commands
         {
             var windowContext = HContext.GetContext<WindowContext>();
 
-            injectionBinder.Bind<WindowFactory>()
-                .ToValue(new WindowFactory(windowContext, windowContext.contextView.transform))
-                .CrossContext();
+            injectionBinder.Bind<WindowFactory>().ToValue(new WindowFactory(windowContext)).CrossContext();
             injectionBinder.Bind<IWindowModel>().To<WindowModel>().ToSingleton().CrossContext();
             injectionBinder.Bind<IAsyncLoaderModel>().To<AsyncLoaderModel>().ToSingleton().CrossContext();
 

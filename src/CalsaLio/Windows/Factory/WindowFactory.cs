@@ -7,28 +7,23 @@ namespace CalsaLio.Windows.Factory
 {
     /// <summary>
     /// Makes windows from the prefabs in Resources under "Windows/" and the window's type name,
-    /// under the window context's root, where they get their mediators. A made window stays
-    /// hidden until Show.
+    /// under the window context's root, where they get their mediators.
     /// </summary>
     public class WindowFactory
     {
         private const string PREFABS_PATH = "Windows/";
 
         private readonly HContext windowContext;
-        private readonly Transform root;
 
-        public WindowFactory(HContext windowContext, Transform root)
+        public WindowFactory(HContext windowContext)
         {
             this.windowContext = windowContext;
-            this.root = root;
         }
 
         public TWindow CreateWindow<TWindow>() where TWindow : Window
         {
             var prefab = Resources.Load<GameObject>(PREFABS_PATH + typeof(TWindow).Name);
-            var window = Object.Instantiate(prefab, root).GetComponent<TWindow>();
-            window.gameObject.SetActive(false);
-            return window;
+            return Object.Instantiate(prefab, windowContext.contextView.transform).GetComponent<TWindow>();
         }
 
         /// <summary>

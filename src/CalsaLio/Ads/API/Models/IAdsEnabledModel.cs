@@ -8,5 +8,6 @@ namespace CalsaLio.Ads.API.Models
         bool AreRewardedAdsEnabled { get; }
         void Init(IFullscreenAdsModel fullscreen, IBannerAdsModel banner);
         bool IsAdEnabled(AdPlacement placement);
+        void RemoveAds(bool includeRewardedAds);
     }
 }

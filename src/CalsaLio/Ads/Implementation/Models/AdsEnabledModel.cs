@@ -5,8 +5,8 @@ using CalsaLio.Ads.API.Signals;
 namespace CalsaLio.Ads.Implementation.Models
 {
     /// <summary>
-    /// The one model behind the three ads interfaces. Until Init hands it the fullscreen and banner
-    /// models, ads are off: nothing is ready and banner calls do nothing.
+    /// The one model behind the three ads interfaces. Ads are off until Init hands it the fullscreen
+    /// and banner models, and after RemoveAds: then nothing is ready and no banner is created.
     /// </summary>
     public class AdsEnabledModel : IAdsEnabledModel, IFullscreenAdsModel, IBannerAdsModel
     {
@@ -14,9 +14,11 @@ namespace CalsaLio.Ads.Implementation.Models
 
         private IFullscreenAdsModel fullscreen;
         private IBannerAdsModel banner;
+        private bool adsRemoved;
+        private bool rewardedAdsRemoved;
 
-        public bool AreAdsEnabled => fullscreen != null;
-        public bool AreRewardedAdsEnabled => fullscreen != null;
+        public bool AreAdsEnabled => fullscreen != null && !adsRemoved;
+        public bool AreRewardedAdsEnabled => fullscreen != null && !rewardedAdsRemoved;
 
         public void Init(IFullscreenAdsModel fullscreen, IBannerAdsModel banner)
         {
@@ -29,17 +31,30 @@ namespace CalsaLio.Ads.Implementation.Models
             return placement.IsRewarded() ? AreRewardedAdsEnabled : AreAdsEnabled;
         }
 
+        public void RemoveAds(bool includeRewardedAds)
+        {
+            adsRemoved = true;
+            rewardedAdsRemoved |= includeRewardedAds;
+            DestroyBanner();
+        }
+
         public OnAdCompleteSignal OnAdComplete => onAdComplete;
 
-        public bool IsAdReady(AdPlacement placement) => fullscreen != null && fullscreen.IsAdReady(placement);
+        public bool IsAdReady(AdPlacement placement) => IsAdEnabled(placement) && fullscreen.IsAdReady(placement);
 
-        public bool TryShowAd(AdPlacement placement) => fullscreen != null && fullscreen.TryShowAd(placement);
+        public bool TryShowAd(AdPlacement placement) => IsAdEnabled(placement) && fullscreen.TryShowAd(placement);
 
         public bool IsBannerShown => banner != null && banner.IsBannerShown;
 
         public float LastShownBannerHeight => banner?.LastShownBannerHeight ?? 0;
 
-        public void CreateBanner() => banner?.CreateBanner();
+        public void CreateBanner()
+        {
+            if (AreAdsEnabled)
+            {
+                banner.CreateBanner();
+            }
+        }
 
         public void DestroyBanner() => banner?.DestroyBanner();
     }

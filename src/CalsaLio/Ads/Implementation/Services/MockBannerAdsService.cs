@@ -13,7 +13,7 @@ namespace CalsaLio.Ads.Implementation.Services
 
         public event UnityAction<float> OnBannerShow;
         // The editor banner has nothing to click through to.
-        public event UnityAction OnBannerClick { add { } remove { } }
+        public event UnityAction OnBannerClick;
 
         public string Provider => "Editor";
 

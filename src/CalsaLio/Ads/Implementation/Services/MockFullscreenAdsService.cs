@@ -18,7 +18,7 @@ namespace CalsaLio.Ads.Implementation.Services
 
         public event UnityAction<AdPlacement> OnAdShow;
         // Editor ads have nothing to click through to.
-        public event UnityAction<AdPlacement> OnAdClick { add { } remove { } }
+        public event UnityAction<AdPlacement> OnAdClick;
         public event UnityAction<AdPlacement, AdResult> OnAdComplete;
 
         public string Provider => "Editor";

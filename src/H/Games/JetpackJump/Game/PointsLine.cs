@@ -1,3 +1,4 @@
+using UnityEngine;
 namespace H.Games.JetpackJump.Game
 {
     /// <summary>

@@ -17,7 +17,7 @@ namespace CalsaLio.Ads.Implementation.Services.MoPubService
 
         public event UnityAction<float> OnBannerShow;
         // The SDK stand-in reports no banner clicks.
-        public event UnityAction OnBannerClick { add { } remove { } }
+        public event UnityAction OnBannerClick;
 
         public string Provider => "MoPub";
 

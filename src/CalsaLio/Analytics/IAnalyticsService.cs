@@ -1,0 +1,5 @@
+namespace CalsaLio.Analytics {
+	public interface IAnalyticsService {
+		void LogEvent(AnalyticsEvent analyticsEvent);
+	}
+}

@@ -1,0 +1,8 @@
+namespace CalsaLio.Challenges.Implementation.View.Popup {
+    public enum ChallengePopupState {
+        Start,
+        Fail,
+        Complete,
+        Pause
+    }
+}

@@ -1,0 +1,5 @@
+namespace CalsaLio.Challenges.Implementation.View.Popup.Complete {
+    public class ChallengeCompleteOkButton : ChallengePopupButtonBase {
+        public override ChallengePopupState State => ChallengePopupState.Complete;
+    }
+}

@@ -1,0 +1,5 @@
+namespace CalsaLio.Challenges.Implementation.View.Popup.Fail {
+    public class ChallengeFailOkButton : ChallengePopupButtonBase {
+        public override ChallengePopupState State => ChallengePopupState.Fail;
+    }
+}

@@ -1,0 +1,5 @@
+namespace CalsaLio.Challenges.Implementation.View.Popup.Fail {
+    public class ChallengeFailRetryButton : ChallengePopupButtonBase {
+        public override ChallengePopupState State => ChallengePopupState.Fail;
+    }
+}

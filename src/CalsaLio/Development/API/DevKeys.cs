@@ -1,0 +1,7 @@
+namespace CalsaLio.Development.API
+{
+    public enum DevKeys
+    {
+        SoftCurrencyValue
+    }
+}

@@ -1,0 +1,8 @@
+namespace CalsaLio.Development.API
+{
+    public interface IDevButtons
+    {
+        bool IsActive { get; }
+        void Show();
+    }
+}

@@ -1,0 +1,8 @@
+namespace CalsaLio.Development.Implementation.Models
+{
+    public interface IFPSCounterModel
+    {
+        float FPS { get; }
+        void AddFrame(float deltaTime);
+    }
+}

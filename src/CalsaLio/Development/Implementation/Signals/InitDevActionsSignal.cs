@@ -1,0 +1,6 @@
+using CalsaLio.Strange;
+
+namespace CalsaLio.Development.Implementation.Signals
+{
+    public class InitDevActionsSignal : HSignal { }
+}

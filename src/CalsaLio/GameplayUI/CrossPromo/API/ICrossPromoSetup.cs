@@ -1,0 +1,7 @@
+namespace CalsaLio.GameplayUI.CrossPromo.API
+{
+    public interface ICrossPromoSetup
+    {
+        void Setup(CrossPromoConfig config);
+    }
+}

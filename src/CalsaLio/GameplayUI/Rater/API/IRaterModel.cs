@@ -1,0 +1,9 @@
+namespace CalsaLio.GameplayUI.Rater.API
+{
+    public interface IRaterModel
+    {
+        bool IsRated { get; set; }
+        bool CanShowRaterButton();
+        void OpenRatingPage();
+    }
+}

@@ -1,0 +1,22 @@
+#region Usings
+
+using UnityEngine;
+
+#endregion
+
+namespace CalsaLio.LetterCollection.API
+{
+    public interface ILetterQuestModel
+    {
+        bool IsEnabled { get; }
+        bool WasActivated { get; }
+        IWordData WordData { get; }
+        ILetterData LetterData { get; }
+
+        void Init();
+        bool TryGetLetter(out char letter, bool force = false);
+        void CollectLetter(char letter, bool ignoreGameplayCount = false);
+        void ClaimWord();
+        bool TryGetLetterGameObject(out GameObject letterGameObject, Transform parent = null);
+    }
+}

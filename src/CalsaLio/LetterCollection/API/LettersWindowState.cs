@@ -1,0 +1,8 @@
+namespace CalsaLio.LetterCollection.API
+{
+    public enum LettersWindowState
+    {
+        Letters,
+        Timer
+    }
+}

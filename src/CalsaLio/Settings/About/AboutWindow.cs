@@ -1,0 +1,8 @@
+using CalsaLio.Windows;
+
+namespace CalsaLio.Settings.About
+{
+    public class AboutWindow : Window
+    {
+    }
+}
