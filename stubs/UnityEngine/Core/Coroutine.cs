@@ -82,6 +82,12 @@ namespace UnityEngine
             foreach (var c in all.ToArray()) if (match(c)) c.Stop();
         }
 
+        // Coroutines waiting on an operation go on as it completes, as Unity continues them from its completion.
+        internal static void Resume(AsyncOperation op)
+        {
+            foreach (var c in all.ToArray()) if (!c.done && c.wait == op) c.Step();
+        }
+
         internal static void Resume(bool end)
         {
             inEnd = end;

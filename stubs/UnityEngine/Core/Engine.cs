@@ -224,6 +224,7 @@ namespace UnityEngine
                 EndDefer();
                 op.isDone = true;
                 SceneManager.Loaded(sd, mode);
+                Coroutine.Resume(op);
             }
             if (async) ops.Add(Run); else Run();
             return op;
@@ -233,7 +234,7 @@ namespace UnityEngine
         {
             if (sd == null || !sd.loaded) throw new ArgumentException("Scene to unload is invalid");
             var op = new AsyncOperation();
-            ops.Add(() => { Unload(sd); op.isDone = true; });
+            ops.Add(() => { Unload(sd); op.isDone = true; Coroutine.Resume(op); });
             return op;
         }
 

@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine's Input: key and mouse-button state that the play script sets for one frame.
+// Stand-in for UnityEngine's Input: key and mouse-button state that the play script sets for one frame; the mouse position.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -8,7 +8,7 @@ namespace UnityEngine
         internal static readonly HashSet<KeyCode> keysDown = new(), keysUp = new();
         internal static bool mouseDown;
 
-        public static Vector3 mousePosition => Vector3.zero;
+        public static Vector3 mousePosition { get; internal set; }
         public static bool GetKeyDown(KeyCode key) => keysDown.Contains(key);
         public static bool GetKeyUp(KeyCode key) => keysUp.Contains(key);
         public static bool GetMouseButtonDown(int button) => button == 0 && mouseDown;

@@ -32,6 +32,7 @@ namespace CalsaLio.LetterCollection.ContextBinding
             injectionBinder.Bind<OnLettersTimerShowSignal>().ToSingleton().CrossContext();
             injectionBinder.Bind<OnFreeLetterExecutedSignal>().ToSingleton().CrossContext();
             injectionBinder.Bind<OnLettersButtonClickSignal>().ToSingleton().CrossContext();
+            injectionBinder.Bind<OnLettersBonusCollectedSignal>().ToSingleton().CrossContext();
 
             // One quest model is shared by commands, mediators and InitLettersCommand, which calls
             // Init on it.

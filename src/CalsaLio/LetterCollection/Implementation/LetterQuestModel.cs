@@ -152,9 +152,9 @@ namespace CalsaLio.LetterCollection.Implementation
         
         public void ClaimWord()
         {
+            var word = WordData.CurrentWord;
             if (WordData.TryClaimWord())
             {
-                var word = WordData.CurrentWord;
                 onWordClaimed.Dispatch(word);
             }
         }

@@ -34,7 +34,7 @@ namespace CalsaLio.Development.Implementation.ConfigTabs
         private void SetTextEnabled(bool value)
         {
             visible = value;
-            var buttonText = GetComponentInChildren<Text>();
+            var buttonText = GetComponentInChildren<Text>(true);
             buttonText.text = configName + (visible ? " ■" : " ▼");
             
             foreach (var text in texts)

@@ -72,7 +72,7 @@ namespace H.Games.JetpackJump.Common
             int amountOfGameObjects = 0;
             for (int i = 0; i < gameObjects.Count; i++)
             {
-                if (gameObjects[i].distance < lastPoints)
+                if (gameObjects[i].distance <= lastPoints)
                     amountOfGameObjects++;
             }
                 
@@ -84,7 +84,7 @@ namespace H.Games.JetpackJump.Common
                 for (int i = 0; i < gameObjects.Count; i++)
                 {
 
-                    if (gameObjects[i].distance < lastPoints)
+                    if (gameObjects[i].distance <= lastPoints)
                     {
                         bool isInPool = false;
 
@@ -153,6 +153,7 @@ namespace H.Games.JetpackJump.Common
             }
             else
                 temp = pool[gameObjectCounter++];
+            lastPoolObject = temp;
 
             // The two most recently handed-out objects are kept; handing out a third deactivates
             // the oldest, so at most two stay live from here.
