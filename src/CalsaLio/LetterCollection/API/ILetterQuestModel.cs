@@ -1,9 +1,3 @@
-#region Usings
-
-using UnityEngine;
-
-#endregion
-
 namespace CalsaLio.LetterCollection.API
 {
     public interface ILetterQuestModel
@@ -17,6 +11,5 @@ namespace CalsaLio.LetterCollection.API
         bool TryGetLetter(out char letter, bool force = false);
         void CollectLetter(char letter, bool ignoreGameplayCount = false);
         void ClaimWord();
-        bool TryGetLetterGameObject(out GameObject letterGameObject, Transform parent = null);
     }
 }
