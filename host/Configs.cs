@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using CalsaLio.Ads.API.Data;
-using CalsaLio.Ads.Configs;
 using CalsaLio.Ads.Implementation.Configs;
 using CalsaLio.Analytics;
 using CalsaLio.Audio;
@@ -18,11 +17,9 @@ using CalsaLio.GameplayUI.Rater.Implementation;
 using CalsaLio.GameplayUI.RedirectLinks;
 using CalsaLio.LetterCollection.API;
 using CalsaLio.LetterCollection.Implementation.Config;
-using CalsaLio.LetterCollection.Implementation.Game;
 using CalsaLio.LetterCollection.Implementation.View;
 using CalsaLio.Loader;
 using CalsaLio.Settings;
-using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -37,18 +34,17 @@ namespace Host
 
         public static void Register()
         {
-            Build.Config<LaunchDataConfig>(("enabledGDPR", false));
+            Build.Config<LaunchDataConfig>();
             Build.Config<AudioConfig>(("buttonSound", new AudioClip { name = "click" }));
             Build.Config<EconomyConfig>(("softCurrencyIcon", Icon("coin")));
             Build.Config<CurrencyBonusConfig>(("amount", 50));
-            Build.Config<RetentionBonusConfig>(("bonus", new SoftCurrencyBonusData { amount = 100 }));
+            Build.Config<RetentionBonusConfig>();
             Build.Config<ContactConfig>(("supportEmail", "support@example.com"));
-            Build.Config<AppIdentificationConfig>(("iOSAppId", "1234567890"));
             Build.Config<AnalyticsConfig>(("hbi", Build.Set(new AnalyticsConfig.HBISettings(), ("sku", "jetpackjump"))));
             Build.Config<ChromakeyConfig>();
             Build.Config<GameplayUIViewConfig>(("defaultFont", new Font { name = "font" }));
             Build.Config<GameplayUIVisibilityConfig>();
-            Build.Config<RaterConfig>(("button", new RaterConfig.Button()), ("window", new RaterConfig.Window()));
+            Build.Config<RaterConfig>(("button", new RaterConfig.Button()));
             Build.Config<ChallengesConfig>(("isEnabled", true), ("gameplaysToFirstShow", 1), ("challenges",
                 new List<ChallengeConfigData> { Challenge("score_10", "Score 10"), Challenge("coins_5", "Collect 5 coins"), Challenge("fly_30", "Fly 30 metres") }));
             Build.Config<CrossPromoConfig>(("isEnabled", true), ("gameplaysToSkip", 1), ("games",
@@ -65,22 +61,20 @@ namespace Host
                 ("placement", p), ("androidID", "android_" + p.ToString().ToLowerInvariant()))).ToArray();
             Build.Config<AdsConfig>(("moPubProduction", Build.Set(new AdsProviderConfig(), ("placements", placements))));
             Build.Config<BannerAdConfig>(("isEnabled", true), ("places", new BannerAdConfig.BannerPlaces
-                { startPhase = true, gameplayPhase = false, pausePhase = true, continueButtonPhase = true, resultPhase = true }));
+                { startPhase = true, pausePhase = true, continueButtonPhase = true, resultPhase = true }));
             Build.Config<InterstitialAdsConfig>(("isDeathAdEnabled", true), ("isRestartAdEnabled", true));
             Build.Config<ContinueAdConfig>(("buttonMinGameplayTime", 2f));
-            Build.Config<RemoveAdsConfig>(("buttonColors", new RemoveAdsButtonColors()));
 
             // Letter quest: a word at once (word timers run on the clock of the device), a letter 2 s into a run and every 3 s after.
             var letters = Build.Set(new LetterQuestConfig.Letters(), ("firstLetterTime", 2), ("nextLetterTime", 3),
                 ("maxLettersPerGameplay", 5), ("lettersCountFromAd", 1));
-            var word = Build.Set(new LetterQuestConfig.Word(), ("firstWordTime", 0), ("nextWordTime", 60),
+            var word = Build.Set(new LetterQuestConfig.Word(), ("nextWordTime", 60),
                 ("wordTimerBoostCountLimit", 3), ("percentOfTimeToSkip", 50));
             Build.Config<LetterQuestConfig>(("isEnabled", true), ("lettersInfo", letters), ("wordInfo", word),
                 ("softCurrencyBonus", new SoftCurrencyBonusData { amount = 200 }), ("gameplayWidgetShowTime", 2f));
             Build.Config<LetterQuestSharedConfig>(("wordPool", new[] { "JET" }));
             Build.Config<LetterQuestAssetsConfig>(("currencyIcon", Icon("coin")), ("uiLetter", UiLetter()),
-                ("uiDotTemplate", Engine.Prefab(Build.Object("Dot"))), ("letterGameAsset", LetterAsset()),
-                ("buttonColor", new Color(1, 1, 0)), ("letterVisualisation", Build.Set(new LetterVisualisation(),
+                ("uiDotTemplate", Engine.Prefab(Build.Object("Dot"))), ("buttonColor", new Color(1, 1, 0)), ("letterVisualisation", Build.Set(new LetterVisualisation(),
                     ("collectedBackground", Color.green), ("nonCollectedBackground", new Color(0.5f, 0.5f, 0.5f)),
                     ("letterColor", Color.white), ("shadowColor", new Color(0, 0, 0)))));
         }
@@ -100,21 +94,10 @@ namespace Host
         private static UILetter UiLetter()
         {
             var go = Build.Object("Letter");
-            Text Label(string name) => Build.Object(name, go.transform).AddComponent<Text>();
-            var letter = Build.Add<UILetter>(go, ("image", go.AddComponent<Image>()), ("letterText", Label("Char")),
-                ("letterShadowText", Label("Shadow")), ("shining", Build.Object("Shining", go.transform).AddComponent<Image>()));
+            var letter = Build.Add<UILetter>(go, ("image", go.AddComponent<Image>()), ("letterText", Windows.Label("Char", go)),
+                ("letterShadowText", Windows.Label("Shadow", go)), ("shining", Windows.Image("Shining", go)));
             Engine.Prefab(go);
             return letter;
-        }
-
-        private static LetterGame2DAsset LetterAsset()
-        {
-            var go = Build.Object("LetterPickup");
-            go.AddComponent<BoxCollider2D>().isTrigger = true;
-            var asset = Build.Add<LetterGame2DAsset>(go, ("text", Build.Object("Char", go.transform).AddComponent<TextMeshPro>()),
-                ("background", go.AddComponent<SpriteRenderer>()));
-            Engine.Prefab(go);
-            return asset;
         }
     }
 }

@@ -9,7 +9,6 @@ using H.Games.JetpackJump.Scripts.GameConfig;
 using H.Games.JetpackJump.Scripts.Pool;
 using TMPro;
 using UnityEngine;
-using UnityEngine.UI;
 
 namespace Host
 {
@@ -41,9 +40,8 @@ namespace Host
             camera.tag = "MainCamera";
             Engine.Prefab(Build.Add<Camera>(camera).gameObject);
             var level = Level();
-            var levelManager = Following("LevelManager", Vector3.zero);
-            Build.Add<LevelManager>(levelManager, ("measureDistance", MeasureDistance.distance),
-                ("pool", Pool(levelManager, (Section("PickupsSection", true), 0), (Section("ChargingSection", false), 0))));
+            var levelManager = Following("LevelManager");
+            Build.Add<LevelManager>(levelManager, ("pool", Pool(levelManager, Section("PickupsSection", true), Section("ChargingSection", false))));
             Engine.Prefab(levelManager);
             var comboLabel = ComboLabel();
 
@@ -59,7 +57,6 @@ namespace Host
                 var sound = Build.Object("SoundController");
                 var engine = Build.Add<AudioSource>(Build.Object("Engine", sound.transform));
                 engine.clip = Clip("Engine");
-                engine.loop = true;
                 Build.Add<SoundController>(sound, ("music", Clip("Music")), ("explosion", Clip("Explosion")), ("coins", Clip("Coins")),
                     ("engineAudioSource", engine));
                 Build.Add<PointComboCounter>(Build.Object("PointComboCounter"), ("comboTimeLength", 0.5f), ("comoLabel", comboLabel));
@@ -68,7 +65,7 @@ namespace Host
                 var tutorial = Build.Object("StartTutorial");
                 Build.Add<Animator>(tutorial);
                 Build.Add<StartTutorialController>(tutorial);
-                Build.Add<Text>(Build.Object("HoldToFly", tutorial.transform)).text = "Hold to fly";
+                Windows.Label("HoldToFly", tutorial, "Hold to fly");
                 // Two themes a switcher, the next one every 2 points.
                 var switchers = Build.Object("ColorSwitchers");
                 Build.Add<MaterialColorSwitcher>(switchers, ("ScoreController", score), ("themeScoreInterval", 2), ("numOfColors", 2),
@@ -96,7 +93,7 @@ namespace Host
         // The ground and background move along with the player; the floating rocks drift past and turn when they wrap.
         static GameObject Level()
         {
-            var level = Following("Level", Vector3.zero);
+            var level = Following("Level");
             Box("Ground", level, new Vector2(0, -1), new Vector2(60, 1));
             var background = Build.Object("Background", level.transform);
             background.transform.localPosition = new Vector3(0, 2, 10);
@@ -139,7 +136,7 @@ namespace Host
             {
                 var charging = Build.Object("ChargingObstacles", section.transform);
                 Build.Add<ChargingObstacleController>(charging, ("offsetPosition", new Vector3(2, 0, 0)));
-                var obstacles = new (GameObject, int)[2];
+                var obstacles = new GameObject[2];
                 for (var i = 0; i < 2; i++)
                 {
                     var obstacle = Build.Object("ChargingObstacle");
@@ -147,7 +144,7 @@ namespace Host
                     Build.Add<BoxCollider2D>(obstacle);
                     Build.Add<MeshRenderer>(obstacle).sharedMaterial = glow;
                     Build.Add<ChargingObstacle>(obstacle);
-                    obstacles[i] = (Engine.Prefab(obstacle), 0);
+                    obstacles[i] = Engine.Prefab(obstacle);
                 }
                 Pool(charging, obstacles);
                 Build.Add<MoveTo>(Obstacle("SlidingWall", section, new Vector2(6, -2), new Vector2(1, 2)), ("to", new Vector3(6, 3, 0)));
@@ -181,11 +178,11 @@ namespace Host
             Build.Add<T>(pickup);
         }
 
-        static Pool Pool(GameObject owner, params (GameObject section, int distance)[] entries) =>
-            Build.Add<Pool>(owner, ("gameObjects", entries.Select(e => new PoolData { gameObject = e.section, distance = e.distance }).ToList()));
+        static Pool Pool(GameObject owner, params GameObject[] entries) =>
+            Build.Add<Pool>(owner, ("gameObjects", entries.Select(e => new PoolData { gameObject = e }).ToList()));
 
         // GameController points its follower at itself; it follows the player's x.
-        static GameObject Following(string name, Vector3 offset) =>
+        static GameObject Following(string name, Vector3 offset = default) =>
             Build.Add<Follower>(Build.Object(name), ("followMatrix", new Vector2(1, 0)), ("offset", offset)).gameObject;
 
         // A particle that removes itself after a second.
@@ -203,7 +200,7 @@ namespace Host
         {
             var label = Build.Object("ComboLabel");
             label.transform.localScale = Vector3.zero;
-            var text = Build.Add<Text>(Build.Object("ComboText", label.transform));
+            var text = Windows.Label("ComboText", label);
             var combo = label.AddComponent(typeof(ScoreController).Assembly.GetType("H.Games.JetpackJump.Game.ComboLabel"));
             Build.Set(combo, ("scoreText", text), ("duration", 0.3f));
             Engine.Prefab(label);

@@ -41,7 +41,6 @@ namespace Host
             Engine.RegisterScene("Splash", () => Build.Object("LoadCalsaLio").AddComponent<LoadCalsaLio>());
 
             var activator = Build.Object("DevPanelActivator");
-            activator.AddComponent<Image>();
             activator.AddComponent<DevPanelActivator>();
             activator.AddComponent<TapName>();
             var fps = Build.Object("FPSCounter", null, false);
@@ -81,7 +80,6 @@ namespace Host
 
             var top = Build.Object("TopBar", ui.transform);
             top.AddComponent<TopBarView>();
-            Build.Add<UIColor>(Image("Background", top).gameObject, ("type", GameplayUIColorType.TopBar));
             Label("SoftCurrency", top).gameObject.AddComponent<SoftCurrencyView>();
             Label("Score", top).gameObject.AddComponent<CurrentScoreView>();
             Label("BestScore", top).gameObject.AddComponent<GameplayBestScoreView>();
@@ -97,7 +95,7 @@ namespace Host
             Build.Set(promo, ("destination", Build.Object("PromoSpot", ui.transform).transform), ("promotedGameImage", Image("Icon", promo.gameObject)));
             Build.Add<RedirectLinksView>(Build.Object("RedirectLinks", ui.transform), ("buttonPrefab", linkButton));
 
-            Build.Add<UIColor>(Button<ContinueButton>("ContinueButton", ui, "Continue").gameObject, ("type", GameplayUIColorType.ContinueBackground));
+            Button<ContinueButton>("ContinueButton", ui, "Continue");
             Button<SkipContinueButton>("SkipContinueButton", ui, "No thanks");
             Button<ResumeButton>("ResumeButton", ui, "Resume");
             Button<CurrencyBonusButton>("CurrencyBonusButton", ui, "+50");

@@ -116,12 +116,8 @@ namespace Host
         /// <summary>
         /// A button view with its label.
         /// </summary>
-        public static T Button<T>(string name, GameObject parent, string label = null, bool active = true) where T : HButton
-        {
-            var go = Build.Object(name, parent?.transform, active);
-            go.AddComponent<Text>().text = label ?? name;
-            return go.AddComponent<T>();
-        }
+        public static T Button<T>(string name, GameObject parent, string label) where T : HButton =>
+            Label(name, parent, label).gameObject.AddComponent<T>();
 
         public static Text Label(string name, GameObject parent, string text = "")
         {

@@ -9,8 +9,8 @@ namespace DG.Tweening
     public delegate T DOGetter<out T>();
     public delegate void DOSetter<in T>(T pNewValue);
     public enum LoopType { Restart, Yoyo }
-    public enum LogBehaviour { Default, Verbose, ErrorsOnly }
-    public enum Ease { Unset, Linear, OutQuad, InOutQuart, OutCirc, InBack, OutBack }
+    public enum LogBehaviour { ErrorsOnly }
+    public enum Ease { Linear, OutQuad, InOutQuart, OutCirc, InBack, OutBack }
 
     public static class DOTween
     {
@@ -31,7 +31,7 @@ namespace DG.Tweening
             Tweener.Create(null, getter, setter, endValue, duration, (a, b, e) => (int)Math.Round(a + (b - a) * e), (a, b) => a + b);
 
         public static Tweener To(DOGetter<Vector3> getter, DOSetter<Vector3> setter, Vector3 endValue, float duration) =>
-            Tweener.Create(null, getter, setter, endValue, duration, (a, b, e) => a + (b - a) * e, (a, b) => a + b);
+            Tweener.V3(null, getter, setter, endValue, duration);
 
         internal static T Add<T>(T t) where T : Tween
         {
@@ -161,6 +161,10 @@ namespace DG.Tweening
             tw.apply = p => set(lerp(from, to, Eval(tw.ease, duration > 0 ? p / duration : 1)));
             return DOTween.Add(tw);
         }
+
+        internal static Tweener V3(object target, DOGetter<Vector3> get, DOSetter<Vector3> set, Vector3 end, float duration,
+            Func<Vector3, Vector3, Vector3> fix = null) =>
+            Create(target, get, set, end, duration, (a, b, e) => a + (b - a) * e, (a, b) => a + b, fix);
 
         // A tween through start + offsets[i], each segment eased over durations[i] (punch and shake).
         internal static Tweener Path(object target, DOGetter<Vector3> get, DOSetter<Vector3> set, Vector3[] offsets,

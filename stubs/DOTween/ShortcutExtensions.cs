@@ -7,7 +7,7 @@ namespace DG.Tweening
     public static class ShortcutExtensions
     {
         public static Tweener DOMove(this Transform target, Vector3 endValue, float duration) =>
-            V3(target, () => target.position, x => target.position = x, endValue, duration);
+            Tweener.V3(target, () => target.position, x => target.position = x, endValue, duration);
 
         public static Tweener DOMoveX(this Transform target, float endValue, float duration) =>
             F(target, () => target.position.x, x => { var p = target.position; p.x = x; target.position = p; }, endValue, duration);
@@ -19,15 +19,14 @@ namespace DG.Tweening
             F(target, () => target.localPosition.y, y => { var p = target.localPosition; p.y = y; target.localPosition = p; }, endValue, duration);
 
         public static Tweener DOScale(this Transform target, Vector3 endValue, float duration) =>
-            V3(target, () => target.localScale, x => target.localScale = x, endValue, duration);
+            Tweener.V3(target, () => target.localScale, x => target.localScale = x, endValue, duration);
 
         public static Tweener DOScaleY(this Transform target, float endValue, float duration) =>
             F(target, () => target.localScale.y, y => { var s = target.localScale; s.y = y; target.localScale = s; }, endValue, duration);
 
         // Euler angles by the shortest way on each axis (DOTween's RotateMode.Fast).
         public static Tweener DORotate(this Transform target, Vector3 endValue, float duration) =>
-            Tweener.Create(target, () => target.rotation.eulerAngles, x => target.rotation = Quaternion.Euler(x), endValue, duration,
-                (a, b, e) => a + (b - a) * e, (a, b) => a + b,
+            Tweener.V3(target, () => target.rotation.eulerAngles, x => target.rotation = Quaternion.Euler(x), endValue, duration,
                 (a, b) => a + new Vector3(Short(b.x - a.x), Short(b.y - a.y), Short(b.z - a.z)));
 
         public static Tweener DOPunchScale(this Transform target, Vector3 punch, float duration, int vibrato = 10, float elasticity = 1)
@@ -65,9 +64,6 @@ namespace DG.Tweening
         }
 
         public static int DOKill(this Component target, bool complete = false) => DOTween.Kill(target, complete);
-
-        private static Tweener V3(Transform target, DOGetter<Vector3> get, DOSetter<Vector3> set, Vector3 end, float duration) =>
-            Tweener.Create(target, get, set, end, duration, (a, b, e) => a + (b - a) * e, (a, b) => a + b);
 
         private static Tweener F(Transform target, DOGetter<float> get, DOSetter<float> set, float end, float duration) =>
             Tweener.Create(target, get, set, end, duration, (a, b, e) => a + (b - a) * e, (a, b) => a + b);

@@ -21,12 +21,12 @@ namespace Firebase.Database
 
         internal static string[] Split(string path) => path.Split('/', StringSplitOptions.RemoveEmptyEntries);
 
-        internal object Get(string[] path)
+        // The client is always connected.
+        internal object Get(string[] path) => string.Join("/", path) == ".info/connected" ? true : Walk(root, path);
+
+        internal static object Walk(object node, string[] keys)
         {
-            // The client is always connected.
-            if (string.Join("/", path) == ".info/connected") return true;
-            object node = root;
-            foreach (var key in path)
+            foreach (var key in keys)
                 if (!(node is Dictionary<string, object> d) || !d.TryGetValue(key, out node)) return null;
             return node;
         }
@@ -90,14 +90,13 @@ namespace Firebase.Database
         internal readonly FirebaseDatabase db;
         internal readonly string[] path;
         internal readonly string orderBy;
-        internal readonly int first, last;
+        internal readonly int last;
 
-        internal Query(FirebaseDatabase db, string[] path, string orderBy = null, int first = 0, int last = 0)
+        internal Query(FirebaseDatabase db, string[] path, string orderBy = null, int last = 0)
         {
             this.db = db;
             this.path = path;
             this.orderBy = orderBy;
-            this.first = first;
             this.last = last;
         }
 
@@ -109,13 +108,11 @@ namespace Firebase.Database
 
         public Task<DataSnapshot> GetValueAsync() => Task.FromResult(Snapshot());
 
-        public Query OrderByChild(string path) => new Query(db, this.path, path, first, last);
+        public Query OrderByChild(string path) => new Query(db, this.path, path, last);
 
-        public Query LimitToFirst(int limit) => new Query(db, path, orderBy, limit, 0);
+        public Query LimitToLast(int limit) => new Query(db, path, orderBy, limit);
 
-        public Query LimitToLast(int limit) => new Query(db, path, orderBy, 0, limit);
-
-        internal bool Same(Query q) => path.SequenceEqual(q.path) && orderBy == q.orderBy && first == q.first && last == q.last;
+        internal bool Same(Query q) => path.SequenceEqual(q.path) && orderBy == q.orderBy && last == q.last;
 
         // Children ordered by key, or by the value at a child path (missing first, then false, true, numbers,
         // strings, maps; ties by key); then limited.
@@ -124,11 +121,10 @@ namespace Firebase.Database
             var value = db.Get(path);
             string key = path.Length == 0 ? null : path[^1];
             if (!(value is Dictionary<string, object> map)) return new DataSnapshot(key, value, null);
-            var children = map.Select(kv => new DataSnapshot(kv.Key, kv.Value, null)).OrderBy(c => c.Key, StringComparer.Ordinal).ToList();
+            var children = DataSnapshot.Sorted(map).ToList();
             if (orderBy != null)
                 children = children.OrderBy(c => Rank(c.Child(orderBy).Value)).ThenBy(c => Sortable(c.Child(orderBy).Value))
                     .ThenBy(c => c.Key, StringComparer.Ordinal).ToList();
-            if (first > 0) children = children.Take(first).ToList();
             if (last > 0) children = children.Skip(Math.Max(0, children.Count - last)).ToList();
             return new DataSnapshot(key, children.Count == 0 ? null : children.ToDictionary(c => c.Key, c => c.raw), children);
         }
@@ -143,8 +139,6 @@ namespace Firebase.Database
         internal DatabaseReference(FirebaseDatabase db, string[] path) : base(db, path)
         {
         }
-
-        public string Key => path.Length == 0 ? null : path[^1];
 
         public DatabaseReference Parent => path.Length == 0 ? null : new DatabaseReference(db, path[..^1]);
 
@@ -174,25 +168,18 @@ namespace Firebase.Database
 
         public string Key { get; }
 
-        public bool Exists => raw != null;
-
         // Maps come out as fresh Dictionary<string, object> copies.
         public object Value => Copy(raw);
 
-        public IEnumerable<DataSnapshot> Children => children ??
-            (raw is Dictionary<string, object> map
-                ? map.OrderBy(kv => kv.Key, StringComparer.Ordinal).Select(kv => new DataSnapshot(kv.Key, kv.Value, null))
-                : Enumerable.Empty<DataSnapshot>());
+        public IEnumerable<DataSnapshot> Children => children ?? (raw is Dictionary<string, object> map ? Sorted(map) : Enumerable.Empty<DataSnapshot>());
 
-        public long ChildrenCount => Children.LongCount();
+        internal static IEnumerable<DataSnapshot> Sorted(Dictionary<string, object> map) =>
+            map.OrderBy(kv => kv.Key, StringComparer.Ordinal).Select(kv => new DataSnapshot(kv.Key, kv.Value, null));
 
         public DataSnapshot Child(string path)
         {
-            object node = raw;
             var keys = FirebaseDatabase.Split(path);
-            foreach (var key in keys)
-                node = node is Dictionary<string, object> d && d.TryGetValue(key, out var v) ? v : null;
-            return new DataSnapshot(keys.LastOrDefault(), node, null);
+            return new DataSnapshot(keys.LastOrDefault(), FirebaseDatabase.Walk(raw, keys), null);
         }
 
         private static object Copy(object v) =>
@@ -207,13 +194,5 @@ namespace Firebase.Database
         }
 
         public DataSnapshot Snapshot { get; }
-
-        // Always null: the in-memory tree never fails.
-        public DatabaseError DatabaseError => null;
-    }
-
-    public sealed class DatabaseError
-    {
-        public string Message { get; }
     }
 }

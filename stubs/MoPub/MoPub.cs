@@ -5,7 +5,7 @@ using UnityEngine;
 
 public static class MoPub
 {
-    public enum AdPosition { TopLeft, TopCenter, TopRight, Centered, BottomLeft, BottomCenter, BottomRight }
+    public enum AdPosition { BottomCenter }
 
     public class SdkConfiguration
     {
@@ -18,7 +18,7 @@ public static class MoPub
         MoPubManager.Later(() => MoPubManager.SdkInitialized(sdkConfiguration.AdUnitId));
 
     public static void RequestInterstitialAd(string adUnitId) =>
-        MoPubManager.Later(() => { loaded.Add("i" + adUnitId); MoPubManager.InterstitialLoaded(adUnitId); });
+        MoPubManager.Later(() => loaded.Add("i" + adUnitId));
 
     public static bool IsInterstitialReady(string adUnitId) => loaded.Contains("i" + adUnitId);
 
@@ -30,7 +30,7 @@ public static class MoPub
     }
 
     public static void RequestRewardedVideo(string adUnitId) =>
-        MoPubManager.Later(() => { loaded.Add("r" + adUnitId); MoPubManager.RewardedVideoLoaded(adUnitId); });
+        MoPubManager.Later(() => loaded.Add("r" + adUnitId));
 
     public static bool HasRewardedVideo(string adUnitId) => loaded.Contains("r" + adUnitId);
 
@@ -44,11 +44,6 @@ public static class MoPub
     // A banner shows as soon as it has loaded, 50 pixels high.
     public static void RequestBanner(string adUnitId, AdPosition position) =>
         MoPubManager.Later(() => { loaded.Add("b" + adUnitId); Debug.Log($"[MoPub] show banner {adUnitId}"); MoPubManager.AdLoaded(adUnitId, 50); });
-
-    public static void ShowBanner(string adUnitId, bool shouldShow)
-    {
-        if (loaded.Contains("b" + adUnitId)) Debug.Log($"[MoPub] {(shouldShow ? "show" : "hide")} banner {adUnitId}");
-    }
 
     public static void DestroyBanner(string adUnitId)
     {
@@ -73,11 +68,9 @@ public class MoPubManager : MonoBehaviour
 {
     public static event Action<string> OnSdkInitializedEvent;
     public static event Action<string, float> OnAdLoadedEvent;
-    public static event Action<string> OnInterstitialLoadedEvent;
     public static event Action<string> OnInterstitialShownEvent;
     public static event Action<string> OnInterstitialClickedEvent;
     public static event Action<string> OnInterstitialDismissedEvent;
-    public static event Action<string> OnRewardedVideoLoadedEvent;
     public static event Action<string> OnRewardedVideoShownEvent;
     public static event Action<string, string, float> OnRewardedVideoReceivedRewardEvent;
     public static event Action<string> OnRewardedVideoClosedEvent;
@@ -110,10 +103,8 @@ public class MoPubManager : MonoBehaviour
 
     internal static void SdkInitialized(string adUnitId) => OnSdkInitializedEvent?.Invoke(adUnitId);
     internal static void AdLoaded(string adUnitId, float height) => OnAdLoadedEvent?.Invoke(adUnitId, height);
-    internal static void InterstitialLoaded(string adUnitId) => OnInterstitialLoadedEvent?.Invoke(adUnitId);
     internal static void InterstitialShown(string adUnitId) => OnInterstitialShownEvent?.Invoke(adUnitId);
     internal static void InterstitialDismissed(string adUnitId) => OnInterstitialDismissedEvent?.Invoke(adUnitId);
-    internal static void RewardedVideoLoaded(string adUnitId) => OnRewardedVideoLoadedEvent?.Invoke(adUnitId);
     internal static void RewardedVideoShown(string adUnitId) => OnRewardedVideoShownEvent?.Invoke(adUnitId);
 
     internal static void RewardedVideoFinished(string adUnitId)

@@ -24,16 +24,12 @@ namespace UnityEngine
     public struct ExposedReference<T> where T : Object
     {
         public PropertyName exposedName;
-        public Object defaultValue;
 
         public T Resolve(IExposedPropertyTable resolver)
         {
-            if (resolver != null)
-            {
-                var value = resolver.GetReferenceValue(exposedName, out bool valid);
-                if (valid) return value as T;
-            }
-            return defaultValue as T;
+            if (resolver == null) return null;
+            var value = resolver.GetReferenceValue(exposedName, out bool valid);
+            return valid ? value as T : null;
         }
     }
 }

@@ -7,7 +7,7 @@ namespace UnityEngine.Timeline
 {
     public class TimelineAsset : PlayableAsset
     {
-        public enum MediaType { Animation, Audio, Texture, Video, Script, Hybrid, Group }
+        public enum MediaType { Script }
     }
 
     public class TimelineClip

@@ -67,11 +67,7 @@ namespace strange.extensions.context.impl
         // A view belongs to the context view nearest above it; with none, to the first ready context that binds its type.
         public static void AddView(View view)
         {
-            ContextView owner = null;
-            for (var parent = view.transform; owner == null && parent != null; parent = parent.parent)
-            {
-                owner = parent.GetComponent<ContextView>();
-            }
+            var owner = view.GetComponentInParent<ContextView>();
             var context = owner != null ? owner.context : contexts.Find(c => c.isReady && c.mediationBinder.Binds(view));
             if (context != null && context.isReady) context.mediationBinder.Mediate(view);
             else pendingViews.Add((view, owner));

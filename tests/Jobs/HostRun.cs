@@ -41,6 +41,9 @@ namespace Tests.Jobs
 
         public static string Line(this string[] output, string start) => output.FirstOrDefault(l => l.StartsWith(start));
 
+        // The value of key=value in a logged line.
+        public static string Param(this string line, string key) => line.Split(' ').First(p => p.StartsWith(key + "=")).Substring(key.Length + 1);
+
         // Each line (by its start) is printed, after the one before it.
         public static void InOrder(this string[] output, params string[] starts)
         {

@@ -82,8 +82,7 @@ namespace Tests.Jobs
             Assert.Contains("[ConnectionMonitor] Status: online.", host.Output);
             var uid = (string)host.Call(host.Core("CalsaLio.Auth.IAuthService"), "UserID");
             Assert.Equal(3L, Value(host, Reference(host, $"Leaderboards/jetpackjump/{uid}/Score")));
-            var nickname = host.Output.Line("[HBI] launch ").Split(' ').First(p => p.StartsWith("nickname=")).Substring(9);
-            Assert.Equal(nickname, Value(host, Reference(host, $"Leaderboards/jetpackjump/{uid}/Nickname")));
+            Assert.Equal(host.Output.Line("[HBI] launch ").Param("nickname"), Value(host, Reference(host, $"Leaderboards/jetpackjump/{uid}/Nickname")));
             var top = host.Call(host.Call(host.Call(host.Type("CalsaLio.Database.DB+Leaderboard"), "TopPlayers", 10), "GetValueAsync"), "Result");
             Assert.Equal(new[] { uid }, ((IEnumerable)host.Call(top, "Children")).Cast<object>().Select(c => (string)host.Call(c, "Key")));
         }

@@ -13,8 +13,6 @@ namespace Tests.Jobs
 
         private static string[] S(params object[] parts) => parts.SelectMany(p => p as string[] ?? new[] { (string)p }).ToArray();
 
-        private static string Param(string line, string key) => line.Split(' ').First(p => p.StartsWith(key + "=")).Substring(key.Length + 1);
-
         // A run that dies and is skipped to its end; then a second launch on the same data.
         private static readonly Lazy<(string[] first, string[] second)> Runs = new(() =>
         {
@@ -115,7 +113,7 @@ namespace Tests.Jobs
         public void J10_LetterQuest()
         {
             var o = Letters.Value;
-            Assert.Equal(new[] { "J", "E", "T" }, o.Where(l => l.StartsWith("[HBI] letter_collected ")).Select(l => Param(l, "letter")));
+            Assert.Equal(new[] { "J", "E", "T" }, o.Where(l => l.StartsWith("[HBI] letter_collected ")).Select(l => l.Param("letter")));
             Assert.Equal(new[] { "J", "E", "T" }, o.Screen(0).Where(l => l.StartsWith("GameplayUI/LettersWidget/Letter(Clone)/Char")).Select(l => l[^2..^1]));
             Assert.Contains("Windows/LettersWindow(Clone)/Count \"3 / 3\"", o.Screen(1));
             Assert.EndsWith("word=JET", o.Line("[HBI] word_claimed "));
@@ -146,11 +144,11 @@ namespace Tests.Jobs
         public void J12_AnalyticsSharedParameters()
         {
             var (first, second) = Runs.Value;
-            string[] Shared(string line) => new[] { "sku", "sessions", "games", "best_score" }.Select(k => Param(line, k)).ToArray();
+            string[] Shared(string line) => new[] { "sku", "sessions", "games", "best_score" }.Select(k => line.Param(k)).ToArray();
             Assert.Equal(new[] { "jetpackjump", "1", "0", "0" }, Shared(first.Line("[HBI] launch ")));
             Assert.Equal(new[] { "jetpackjump", "1", "1", "0" }, Shared(first.Line("[HBI] game_started ")));
             Assert.Equal(new[] { "jetpackjump", "2", "1", "3" }, Shared(second.Line("[HBI] launch ")));
-            Assert.Equal(Param(first.Line("[HBI] launch "), "nickname"), Param(second.Line("[HBI] launch "), "nickname"));
+            Assert.Equal(first.Line("[HBI] launch ").Param("nickname"), second.Line("[HBI] launch ").Param("nickname"));
         }
 
         [Fact]
@@ -204,7 +202,7 @@ namespace Tests.Jobs
             const string rows = "Windows/LeaderboardWindow(Clone)/Rows/Row(Clone)/";
             var row = End.Value.Screen(4).Where(l => l.StartsWith(rows)).Select(l => l.Substring(rows.Length));
             var launch = End.Value.Line("[HBI] launch ");
-            Assert.Equal(new[] { "Place \"1\"", $"Nickname \"{Param(launch, "nickname")}\"", "Score \"3\"", $"Avatar [image avatar{Param(launch, "avatar_id")}]" }, row);
+            Assert.Equal(new[] { "Place \"1\"", $"Nickname \"{launch.Param("nickname")}\"", "Score \"3\"", $"Avatar [image avatar{launch.Param("avatar_id")}]" }, row);
         }
 
         [Fact]

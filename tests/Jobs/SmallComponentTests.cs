@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using DeviseDisplay;
 using H.Games.JetpackJump.Scripts.Pool;
+using Host;
 using Tests.Rules;
 using UnityEngine;
 using UnityEngine.UI;
@@ -49,7 +50,7 @@ namespace Tests.Jobs
         {
             var target = new GameObject("Target") { transform = { position = new Vector3(3, 4, 5) } }.transform;
             var follower = new GameObject("Follower").AddComponent<Follower>();
-            Rig.Set(follower, "target", target, "followMatrix", new Vector2(1, 0.5f), "offset", new Vector3(0, 1, -10));
+            Build.Set(follower, ("target", target), ("followMatrix", new Vector2(1, 0.5f)), ("offset", new Vector3(0, 1, -10)));
 
             Engine.Run(0.05f);
             Assert.Equal(new Vector3(3, 3, -10), follower.transform.position);

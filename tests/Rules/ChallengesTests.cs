@@ -6,6 +6,7 @@ using CalsaLio.Challenges.API.Signals;
 using CalsaLio.Challenges.Implementation.Models;
 using CalsaLio.Statistics.API;
 using CalsaLio.Statistics.Implementation;
+using Host;
 using Xunit;
 
 namespace Tests.Rules
@@ -31,8 +32,8 @@ namespace Tests.Rules
         {
             if (ids.Length > 0)
             {
-                Config<ChallengesConfig>("isEnabled", enabled, "gameplaysToFirstShow", gamesToShow,
-                    "challenges", ids.Select(id => Set(new ChallengeConfigData(), "id", id)).ToList());
+                Config<ChallengesConfig>(("isEnabled", enabled), ("gameplaysToFirstShow", gamesToShow),
+                    ("challenges", ids.Select(id => Build.Set(new ChallengeConfigData(), ("id", id))).ToList()));
             }
             var model = Get<IChallengesModel>();
             model.Init();

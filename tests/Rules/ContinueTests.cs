@@ -45,7 +45,7 @@ namespace Tests.Rules
 
         private void Init(float visibleTime = 5, bool adEnabled = true)
         {
-            Config<ContinueAdConfig>("buttonVisibleTime", visibleTime, "buttonMinGameplayTime", 30f, "isAdEnabled", adEnabled);
+            Config<ContinueAdConfig>(("buttonVisibleTime", visibleTime), ("buttonMinGameplayTime", 30f), ("isAdEnabled", adEnabled));
             Timer.Init();
         }
 

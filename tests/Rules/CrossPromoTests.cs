@@ -1,6 +1,7 @@
 using System.Linq;
 using CalsaLio.GameplayUI.CrossPromo.API;
 using CalsaLio.GameplayUI.CrossPromo.Implementation;
+using Host;
 using UnityEngine;
 using Xunit;
 
@@ -15,9 +16,9 @@ namespace Tests.Rules
         [InlineData(false, "a b", "- -")]
         public void SetupTakesTheFirstGameAndEachWatchRotatesPastThisApp(bool enabled, string bundles, string promoted)
         {
-            var config = Rig.Set(ScriptableObject.CreateInstance<CrossPromoConfig>(), "isEnabled", enabled);
+            var config = Build.Set(ScriptableObject.CreateInstance<CrossPromoConfig>(), ("isEnabled", enabled));
             config.Games.AddRange(bundles.Split(' ').Select(bundle =>
-                Rig.Set(new CrossPromoGame(), "bundleId", bundle == "self" ? Application.identifier : bundle)));
+                Build.Set(new CrossPromoGame(), ("bundleId", bundle == "self" ? Application.identifier : bundle))));
             var model = new CrossPromoModel();
             var seen = "";
 

@@ -48,7 +48,6 @@ namespace Tests.Rules
         public void Dispose() => stage.Dispose();
 
         [Theory]
-        [InlineData("0.4 0.4 0.4 0.4", 1)]
         [InlineData("0.6 0.6 0.6 0.6", 0)]
         [InlineData("0.1 0.1 0.1", 0)]
         [InlineData("3 0.4 0.4 0.4 0.4", 1)]

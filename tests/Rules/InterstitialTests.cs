@@ -47,8 +47,8 @@ namespace Tests.Rules
         public void DeathAdWaitsForTimeAndDeathsSinceEachKindOfAd(bool enabled,
             float sinceInterstitial, float sinceRewarded, int deathsSinceInterstitial, int deathsSinceRewarded, bool shown)
         {
-            Config<InterstitialAdsConfig>("isDeathAdEnabled", enabled, "timeAfterInterstitial", 30f, "timeAfterRewarded", 20f,
-                "deathsAfterInterstitial", 2, "deathsAfterRewarded", 1);
+            Config<InterstitialAdsConfig>(("isDeathAdEnabled", enabled), ("timeAfterInterstitial", 30f), ("timeAfterRewarded", 20f),
+                ("deathsAfterInterstitial", 2), ("deathsAfterRewarded", 1));
             Complete(AdPlacement.Death);
             Play(sinceInterstitial - sinceRewarded, deathsSinceInterstitial - deathsSinceRewarded);
             Complete(AdPlacement.Continue);

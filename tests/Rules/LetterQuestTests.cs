@@ -9,6 +9,7 @@ using CalsaLio.LetterCollection.Implementation.Config;
 using CalsaLio.LetterCollection.Implementation.Signals;
 using CalsaLio.Statistics.API;
 using CalsaLio.Statistics.Implementation;
+using Host;
 using UnityEngine;
 using Xunit;
 
@@ -39,13 +40,13 @@ namespace Tests.Rules
 
         private void Init(int firstLetter = 0, int nextLetter = 0, int maxPerGame = 9, int firstWord = 0)
         {
-            config = Config<LetterQuestConfig>("isEnabled", true);
-            Set(config.LettersInfo, "firstLetterTime", firstLetter, "nextLetterTime", nextLetter,
-                "maxLettersPerGameplay", maxPerGame, "lettersCountFromAd", 1);
-            Set(config.WordInfo, "firstWordTime", firstWord, "nextWordTime", 600, "wordTimerBoostCountLimit", 1,
-                "percentOfTimeToSkip", 25);
+            config = Config<LetterQuestConfig>(("isEnabled", true));
+            Build.Set(config.LettersInfo, ("firstLetterTime", firstLetter), ("nextLetterTime", nextLetter),
+                ("maxLettersPerGameplay", maxPerGame), ("lettersCountFromAd", 1));
+            Build.Set(config.WordInfo, ("firstWordTime", firstWord), ("nextWordTime", 600), ("wordTimerBoostCountLimit", 1),
+                ("percentOfTimeToSkip", 25));
             config.SoftCurrencyBonus.amount = 50;
-            Config<LetterQuestSharedConfig>("wordPool", new[] { "JET" });
+            Config<LetterQuestSharedConfig>(("wordPool", new[] { "JET" }));
             Config<LetterQuestAssetsConfig>();
             Quest.Init();
             Get<ILettersBonusModel>().Init();
@@ -63,7 +64,7 @@ namespace Tests.Rules
         {
             // The quest's timers run on for good: pause the letter one, and make the word one find the quest off.
             Get<GamePauseSignal>().Dispatch();
-            if (config != null) Set(config, "isEnabled", false);
+            if (config != null) Build.Set(config, ("isEnabled", false));
             base.Dispose();
         }
 

@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using H.Games.JetpackJump.Common;
 using H.Games.JetpackJump.Data;
+using Host;
 using UnityEngine;
 using Xunit;
 using Object = UnityEngine.Object;
@@ -17,8 +18,8 @@ namespace Tests.Rules
         private void Make(bool random, params int[] distances)
         {
             pool = new GameObject("pool").AddComponent<Pool>();
-            Rig.Set(pool, "isRandom", random, "gameObjects", distances.Select((distance, i) =>
-                new PoolData { gameObject = Engine.Prefab(new GameObject("pool" + i)), distance = distance }).ToList());
+            Build.Set(pool, ("isRandom", random), ("gameObjects", distances.Select((distance, i) =>
+                new PoolData { gameObject = Engine.Prefab(new GameObject("pool" + i)), distance = distance }).ToList()));
             Engine.Frame();
         }
 

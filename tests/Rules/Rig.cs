@@ -1,12 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Reflection;
 using System.Runtime.CompilerServices;
 using CalsaLio.Ads.API.Data;
 using CalsaLio.Ads.API.Models;
 using CalsaLio.Ads.API.Signals;
 using CalsaLio.Config;
+using Host;
 using strange.extensions.command.impl;
 using strange.extensions.injector.impl;
 using UnityEngine;
@@ -40,22 +40,8 @@ namespace Tests.Rules
             foreach (var type in types) binder.Bind(type).ToSingleton();
         }
 
-        protected T Config<T>(params object[] fieldValues) where T : AbstractConfig =>
-            (T)(configs.all[typeof(T)] = Set(ScriptableObject.CreateInstance<T>(), fieldValues));
-
-        // Sets serialized fields by name: Set(target, "field", value, ...).
-        public static T Set<T>(T target, params object[] fieldValues)
-        {
-            for (var i = 0; i < fieldValues.Length; i += 2)
-            {
-                var type = target.GetType();
-                FieldInfo field = null;
-                for (; field == null; type = type.BaseType)
-                    field = type.GetField((string)fieldValues[i], BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-                field.SetValue(target, fieldValues[i + 1]);
-            }
-            return target;
-        }
+        protected T Config<T>(params (string field, object value)[] fields) where T : AbstractConfig =>
+            (T)(configs.all[typeof(T)] = Build.Set(ScriptableObject.CreateInstance<T>(), fields));
 
         // As the command binder runs a command: new, injected with the signal's payload, executed.
         protected void Run<T>(object payload = null) where T : Command, new()

@@ -2,14 +2,11 @@ namespace CalsaLio.Profile
 {
     public interface IProfileModel
     {
+        string Nickname { get; }
         /// <summary>
-        /// Setting it dispatches NicknameChangedSignal.
+        /// Index into AvatarsFactory.
         /// </summary>
-        string Nickname { get; set; }
-        /// <summary>
-        /// Index into AvatarsFactory; setting it dispatches AvatarChangedSignal.
-        /// </summary>
-        int Avatar { get; set; }
+        int Avatar { get; }
 
         void Init();
     }

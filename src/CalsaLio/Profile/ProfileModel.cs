@@ -14,38 +14,16 @@ namespace CalsaLio.Profile
         private const string KEY_BASE = "CalsaLio.Profile.";
 
         [Inject]
-        private NicknameChangedSignal nicknameChanged;
-        [Inject]
-        private AvatarChangedSignal avatarChanged;
-        [Inject]
         private AvatarsFactory avatarsFactory;
 
         private readonly StringPP nickname = new StringPP(KEY_BASE + "nickname");
         private readonly IntPP avatar = new IntPP(KEY_BASE + "avatar");
 
-        public string Nickname
-        {
-            get => nickname.Value;
-            set
-            {
-                nickname.Value = value;
-                nicknameChanged.Dispatch();
-            }
-        }
-
-        public int Avatar
-        {
-            get => avatar.Value;
-            set
-            {
-                avatar.Value = value;
-                avatarChanged.Dispatch();
-            }
-        }
+        public string Nickname => nickname.Value;
+        public int Avatar => avatar.Value;
 
         /// <summary>
-        /// The first launch gets a generated nickname and a random avatar. That is no change by the
-        /// player, so nothing is dispatched.
+        /// The first launch gets a generated nickname and a random avatar.
         /// </summary>
         public void Init()
         {

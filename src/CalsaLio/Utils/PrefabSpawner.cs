@@ -16,15 +16,6 @@ namespace CalsaLio.Utils
 
         private T instance;
 
-        public T Instance
-        {
-            get
-            {
-                Init();
-                return instance;
-            }
-        }
-
         public void Init()
         {
             if (instance == null)
@@ -35,7 +26,8 @@ namespace CalsaLio.Utils
 
         public static implicit operator T(PrefabSpawner<T> spawner)
         {
-            return spawner.Instance;
+            spawner.Init();
+            return spawner.instance;
         }
     }
 }

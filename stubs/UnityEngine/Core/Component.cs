@@ -1,7 +1,6 @@
 // Stand-in for UnityEngine's Component, Behaviour, MonoBehaviour (coroutines) and ScriptableObject.
 using System;
 using System.Collections;
-using System.Reflection;
 
 namespace UnityEngine
 {
@@ -14,7 +13,6 @@ namespace UnityEngine
         public Transform transform => go.tr;
         public string tag { get => go.tag; set => go.tag = value; }
         public bool CompareTag(string t) => go.tag == t;
-        public Component GetComponent(Type type) => go.GetComponent(type);
         public T GetComponent<T>() => go.GetComponent<T>();
         public T[] GetComponents<T>() => go.GetComponents<T>();
         public T GetComponentInChildren<T>(bool includeInactive = false) => go.GetComponentInChildren<T>(includeInactive);
@@ -49,10 +47,9 @@ namespace UnityEngine
         }
 
         public Coroutine StartCoroutine(string methodName) =>
-            StartCoroutine((IEnumerator)GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).Invoke(this, null));
+            StartCoroutine((IEnumerator)Engine.Call(this, methodName));
 
         public void StopCoroutine(Coroutine routine) { if (routine?.owner == this) routine.Stop(); }
-        public void StopCoroutine(IEnumerator routine) => Coroutine.StopWhere(c => c.owner == this && c.root == routine);
         public void StopAllCoroutines() => Coroutine.StopWhere(c => c.owner == this);
     }
 

@@ -18,7 +18,6 @@ namespace UnityEngine
     public class AsyncOperation : YieldInstruction
     {
         public bool isDone { get; internal set; }
-        public float progress => isDone ? 1 : 0;
     }
 
     public sealed class Coroutine : YieldInstruction
@@ -26,7 +25,6 @@ namespace UnityEngine
         static readonly List<Coroutine> all = new List<Coroutine>();
         static bool inEnd;
         internal MonoBehaviour owner;
-        internal IEnumerator root;
         readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
         readonly List<Coroutine> waiters = new List<Coroutine>();
         object wait;
@@ -36,7 +34,7 @@ namespace UnityEngine
 
         internal static Coroutine Start(MonoBehaviour owner, IEnumerator routine)
         {
-            var c = new Coroutine { owner = owner, root = routine };
+            var c = new Coroutine { owner = owner };
             c.stack.Push(routine);
             all.Add(c);
             c.Step();

@@ -9,7 +9,7 @@
 // Hooks for other stand-ins:
 //   Engine.Quitting                                    true once Application.Quit was called.
 //   Engine.Roots()                                     root GameObjects of the loaded scenes (load order, DontDestroyOnLoad last).
-//   Engine.Send(GameObject go, string message, object arg = null, bool includeDisabled = false)  a message to go's behaviours.
+//   Engine.Send(GameObject go, string message, object arg = null)  a message to go's enabled behaviours.
 //   Engine.SendAll(string message, object arg = null)  a message to every enabled behaviour on active objects.
 // Stand-in components keep their serialized state in public or [SerializeField] fields (for auto-properties
 // [field: SerializeField]): Instantiate copies only those, as Unity copies only serialized data.
@@ -25,7 +25,7 @@ namespace UnityEngine
     internal sealed class SceneData
     {
         internal readonly string name;
-        internal bool loaded, valid = true;
+        internal bool loaded;
         internal SceneData(string n) { name = n; }
     }
 
@@ -105,10 +105,9 @@ namespace UnityEngine
             objs.Where(g => !g.dead && g.tr.par == null && g.sd0 != null && !g.prefab)
                 .OrderBy(g => g.sd0 == ddol ? int.MaxValue : scenes.IndexOf(g.sd0)).ToArray();
 
-        public static void Send(GameObject go, string message, object arg = null, bool includeDisabled = false)
+        public static void Send(GameObject go, string message, object arg = null)
         {
-            foreach (var b in go.comps.OfType<Behaviour>().ToArray())
-                if (b.on || includeDisabled && b.awoken && go.activeInHierarchy) Call(b, message, arg);
+            foreach (var b in go.comps.OfType<Behaviour>().ToArray()) if (b.on) Call(b, message, arg);
         }
 
         public static void SendAll(string message, object arg = null)
@@ -242,7 +241,7 @@ namespace UnityEngine
         {
             foreach (var g in objs.ToArray()) if (g.tr.par == null && g.sd0 == sd) Kill(g);
             scenes.Remove(sd);
-            sd.loaded = sd.valid = false;
+            sd.loaded = false;
             if (active == sd) active = scenes.FirstOrDefault(s => s.loaded);
         }
     }

@@ -3,7 +3,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
-using UnityEngine.SceneManagement;
 
 namespace UnityEngine
 {
@@ -13,8 +12,6 @@ namespace UnityEngine
         internal Transform tr;
         internal bool act = true, prefab, gone;
         internal SceneData sd0; // own scene of a root object; children follow their root
-
-        public GameObject() : this("New Game Object") { }
 
         public GameObject(string name)
         {
@@ -34,8 +31,6 @@ namespace UnityEngine
         public Transform transform => tr;
         public GameObject gameObject => this;
         public string tag { get; set; } = "Untagged";
-        public bool CompareTag(string t) => tag == t;
-        public Scene scene => new Scene(Sd);
         public bool activeSelf => act;
         public bool activeInHierarchy => act && !gone && (tr.par == null ? sd0 != null && !prefab : tr.par.go.activeInHierarchy);
 

@@ -1,8 +1,6 @@
 // Stand-in for UnityEngine.PlayerPrefs: in memory, loaded at first use from and saved to playerprefs.json in Application.persistentDataPath.
 using System.Collections.Generic;
-using System.Globalization;
 using System.IO;
-using System.Linq;
 using System.Text.Json;
 
 namespace UnityEngine
@@ -20,18 +18,15 @@ namespace UnityEngine
                 prefs = new Dictionary<string, object>();
                 if (File.Exists(FilePath))
                     foreach (var p in JsonDocument.Parse(File.ReadAllText(FilePath)).RootElement.EnumerateObject())
-                        prefs[p.Name] = p.Value.ValueKind == JsonValueKind.String ? p.Value.GetString()
-                            : p.Value.GetRawText().IndexOfAny(new[] { '.', 'e', 'E' }) >= 0 ? p.Value.GetSingle() : (object)p.Value.GetInt32();
+                        prefs[p.Name] = p.Value.ValueKind == JsonValueKind.String ? p.Value.GetString() : p.Value.GetInt32();
                 return prefs;
             }
         }
 
         // A value of another type under the key reads as the default, as in Unity.
         public static int GetInt(string key, int defaultValue = 0) => P.TryGetValue(key, out var v) && v is int i ? i : defaultValue;
-        public static float GetFloat(string key, float defaultValue = 0) => P.TryGetValue(key, out var v) && v is float f ? f : defaultValue;
         public static string GetString(string key, string defaultValue = "") => P.TryGetValue(key, out var v) && v is string s ? s : defaultValue;
         public static void SetInt(string key, int value) => P[key] = value;
-        public static void SetFloat(string key, float value) => P[key] = value;
         public static void SetString(string key, string value) => P[key] = value ?? "";
         public static bool HasKey(string key) => P.ContainsKey(key);
         public static void DeleteKey(string key) => P.Remove(key);
@@ -41,12 +36,7 @@ namespace UnityEngine
         {
             if (prefs == null) return;
             Directory.CreateDirectory(Application.persistentDataPath);
-            File.WriteAllText(FilePath, "{" + string.Join(",", prefs.Select(p => JsonSerializer.Serialize(p.Key) + ":" + (p.Value switch
-            {
-                float f => f.ToString("R", CultureInfo.InvariantCulture) is var r && r.IndexOfAny(new[] { '.', 'E' }) < 0 ? r + ".0" : r,
-                int i => i.ToString(CultureInfo.InvariantCulture),
-                var s => JsonSerializer.Serialize((string)s)
-            }))) + "}");
+            File.WriteAllText(FilePath, JsonSerializer.Serialize(prefs));
         }
     }
 }

@@ -50,7 +50,7 @@ namespace UnityEngine
     }
 
     public enum RuntimePlatform { IPhonePlayer = 8, Android = 11 }
-    public enum KeyCode { None = 0, Escape = 27 }
+    public enum KeyCode { Escape = 27 }
 
     public static class Application
     {
@@ -76,12 +76,11 @@ namespace UnityEngine
     public static class SleepTimeout
     {
         public const int NeverSleep = -1;
-        public const int SystemSetting = -2;
     }
 
     public static class Screen
     {
-        public static int sleepTimeout { get; set; } = SleepTimeout.SystemSetting;
+        public static int sleepTimeout { get; set; }
         public static int width => 1080;
         public static int height => 1920;
     }

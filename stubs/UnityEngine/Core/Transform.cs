@@ -12,7 +12,7 @@ namespace UnityEngine
 
         internal Transform Root => par == null ? this : par.Root;
 
-        public Transform parent { get => par; set => SetParent(value, true); }
+        public Transform parent => par;
         public void SetParent(Transform p) => SetParent(p, true);
 
         public void SetParent(Transform p, bool worldPositionStays)
@@ -33,7 +33,7 @@ namespace UnityEngine
             Engine.Sync(go);
         }
 
-        Vector3 Lossy => par == null ? ls : Vector3.Scale(par.Lossy, ls);
+        internal Vector3 Lossy => par == null ? ls : Vector3.Scale(par.Lossy, ls);
         Vector3 Local(Vector3 v) => lp + lr * Vector3.Scale(ls, v);
         Vector3 World(Vector3 v) => par == null ? Local(v) : par.World(Local(v));
         Vector3 InvWorld(Vector3 w)
@@ -47,7 +47,6 @@ namespace UnityEngine
         public Vector3 localScale { get => ls; set => ls = value; }
         public Vector3 position { get => par == null ? lp : par.World(lp); set => lp = par == null ? value : par.InvWorld(value); }
         public Quaternion rotation { get => par == null ? lr : par.rotation * lr; set => lr = par == null ? value : Quaternion.Inverse(par.rotation) * value; }
-        public Vector3 eulerAngles { get => rotation.eulerAngles; set => rotation = Quaternion.Euler(value); }
 
         public void Rotate(Vector3 eulers) => lr = lr * Quaternion.Euler(eulers);
 

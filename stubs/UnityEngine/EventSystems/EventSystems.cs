@@ -31,9 +31,8 @@ namespace UnityEngine.EventSystems
 
         static bool Live(object c) => c is not Behaviour b || b.isActiveAndEnabled;
 
-        static void Execute<T>(GameObject go, PointerEventData e, Action<T, PointerEventData> call)
+        static void Execute<T>(GameObject target, PointerEventData e, Action<T, PointerEventData> call)
         {
-            var target = Handler<T>(go);
             if (target == null) return;
             foreach (var c in target.GetComponents<T>())
                 if (Live(c)) call(c, e);
@@ -41,15 +40,18 @@ namespace UnityEngine.EventSystems
 
         internal static void Down(GameObject go, PointerEventData e)
         {
-            e.pointerPress = Handler<IPointerDownHandler>(go) ?? Handler<IPointerClickHandler>(go);
-            Execute<IPointerDownHandler>(go, e, (h, d) => h.OnPointerDown(d));
+            var target = Handler<IPointerDownHandler>(go);
+            e.pointerPress = target ?? Handler<IPointerClickHandler>(go);
+            Execute<IPointerDownHandler>(target, e, (h, d) => h.OnPointerDown(d));
         }
 
-        internal static void Up(GameObject go, PointerEventData e) => Execute<IPointerUpHandler>(go, e, (h, d) => h.OnPointerUp(d));
+        internal static void Up(GameObject go, PointerEventData e) =>
+            Execute<IPointerUpHandler>(Handler<IPointerUpHandler>(go), e, (h, d) => h.OnPointerUp(d));
 
         internal static void Click(GameObject go, PointerEventData e)
         {
-            if (e.pointerPress == Handler<IPointerClickHandler>(go)) Execute<IPointerClickHandler>(go, e, (h, d) => h.OnPointerClick(d));
+            var target = Handler<IPointerClickHandler>(go);
+            if (e.pointerPress == target) Execute<IPointerClickHandler>(target, e, (h, d) => h.OnPointerClick(d));
         }
     }
 }

@@ -5,18 +5,16 @@ namespace UnityEngine
 {
     public static class Input
     {
-        internal static readonly HashSet<KeyCode> keysDown = new(), keysUp = new();
+        internal static readonly HashSet<KeyCode> keysUp = new();
         internal static bool mouseDown;
 
         public static Vector3 mousePosition { get; internal set; }
-        public static bool GetKeyDown(KeyCode key) => keysDown.Contains(key);
         public static bool GetKeyUp(KeyCode key) => keysUp.Contains(key);
         public static bool GetMouseButtonDown(int button) => button == 0 && mouseDown;
 
         // Called after each frame the play script runs.
         internal static void EndFrame()
         {
-            keysDown.Clear();
             keysUp.Clear();
             mouseDown = false;
         }

@@ -30,8 +30,7 @@ namespace UnityEngine
         // World-space box (rotation ignored): centre and half extents.
         internal void Box(out Vector2 c, out Vector2 h)
         {
-            var s = transform.localScale;
-            for (var p = transform.parent; p != null; p = p.parent) s = Vector3.Scale(s, p.localScale);
+            var s = transform.Lossy;
             c = transform.position;
             h = new Vector2(Mathf.Abs(Size.x * s.x), Mathf.Abs(Size.y * s.y)) / 2;
         }
@@ -83,7 +82,7 @@ namespace UnityEngine
                     Collider2D a = all[i], b = all[j];
                     Rigidbody2D ra = a.attachedRigidbody, rb = b.attachedRigidbody;
                     if ((ra == null && rb == null) || ra == rb) continue;
-                    var o = Overlap(a, b);
+                    var o = Overlap(a, b, out _, out _);
                     if (o.x < -Touch || o.y < -Touch) continue;
                     now.Add((a, b));
                     if (!contacts.Contains((a, b)) && !contacts.Contains((b, a))) Notify(a, b, "Enter");
@@ -95,21 +94,19 @@ namespace UnityEngine
             return true;
         }
 
-        // Overlap depth on each axis (negative: gap).
-        static Vector2 Overlap(Collider2D a, Collider2D b)
+        // Overlap depth on each axis (negative: gap), and the boxes' centres.
+        static Vector2 Overlap(Collider2D a, Collider2D b, out Vector2 ca, out Vector2 cb)
         {
-            a.Box(out var ca, out var ha);
-            b.Box(out var cb, out var hb);
+            a.Box(out ca, out var ha);
+            b.Box(out cb, out var hb);
             return new Vector2(ha.x + hb.x - Mathf.Abs(ca.x - cb.x), ha.y + hb.y - Mathf.Abs(ca.y - cb.y));
         }
 
         // Pushes a's body out of b along the shallower axis and stops its motion into b.
         static void Separate(Collider2D a, Collider2D b, Rigidbody2D rb)
         {
-            var o = Overlap(a, b);
+            var o = Overlap(a, b, out var ca, out var cb);
             if (o.x <= 0 || o.y <= 0) return;
-            a.Box(out var ca, out _);
-            b.Box(out var cb, out _);
             var v = rb.velocity;
             Vector3 push;
             if (o.y <= o.x)

@@ -32,7 +32,6 @@ namespace UnityEngine
                     case "release": Release(arg); break;
                     case "tap": if (Press(arg)) Release(arg); break;
                     case "key" when Enum.TryParse<KeyCode>(arg, true, out var key):
-                        Input.keysDown.Add(key);
                         Input.keysUp.Add(key);
                         Frame();
                         break;
@@ -106,7 +105,7 @@ namespace UnityEngine
                     else if (g is Image img) { line += " [image " + (img.sprite != null ? img.sprite.name : "none") + "]"; shows = true; }
                 }
                 foreach (var b in go.GetComponents<Button>())
-                    if (b.isActiveAndEnabled) { line += b.IsInteractable() ? " [button]" : " [button, disabled]"; shows = true; }
+                    if (b.isActiveAndEnabled) { line += " [button]"; shows = true; }
                 if (shows) Console.WriteLine("  " + line);
             }
         }

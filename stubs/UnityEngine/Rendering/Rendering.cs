@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine's renderers, materials, camera, animator and audio: they keep the state the game sets; nothing is drawn or heard.
+// Stand-in for UnityEngine's renderers, materials, camera, animator and audio: their properties hold what the game sets; nothing is drawn, animated or heard.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -25,13 +25,11 @@ namespace UnityEngine
     {
         readonly Dictionary<int, Color> colors = new();
         readonly Dictionary<int, Vector2> offsets = new();
-        public Shader shader { get; set; }
 
-        public Material(Shader shader) { this.shader = shader; name = shader != null ? shader.name : ""; }
+        public Material(Shader shader) { name = shader.name; }
 
         public Material(Material source)
         {
-            shader = source.shader;
             name = source.name;
             colors = new Dictionary<int, Color>(source.colors);
             offsets = new Dictionary<int, Vector2>(source.offsets);
@@ -108,16 +106,15 @@ namespace UnityEngine
         public static void ForceUpdateCanvases() { } // there is no layout to bring up to date
     }
 
+    // Only the float parameters are kept: the game reads them back.
     public class Animator : Behaviour
     {
         readonly Dictionary<string, float> floats = new();
-        readonly Dictionary<string, bool> bools = new();
-        string state;
 
-        public void Play(string stateName) => state = stateName;
+        public void Play(string stateName) { }
         public float GetFloat(string name) => floats.TryGetValue(name, out var v) ? v : 0;
         public void SetFloat(string name, float value) => floats[name] = value;
-        public void SetBool(string name, bool value) => bools[name] = value;
+        public void SetBool(string name, bool value) { }
     }
 
     public class AudioClip : Object { }
@@ -125,13 +122,11 @@ namespace UnityEngine
     public class AudioSource : Behaviour
     {
         [field: SerializeField] public AudioClip clip { get; set; }
-        [field: SerializeField] public float volume { get; set; } = 1;
         [field: SerializeField] public bool mute { get; set; }
         [field: SerializeField] public bool loop { get; set; }
-        public bool isPlaying { get; private set; }
 
-        public void Play() => isPlaying = clip != null;
-        public void Stop() => isPlaying = false;
-        public void PlayOneShot(AudioClip clip, float volumeScale = 1) => isPlaying |= clip != null;
+        public void Play() { }
+        public void Stop() { }
+        public void PlayOneShot(AudioClip clip, float volumeScale = 1) { }
     }
 }

@@ -10,9 +10,7 @@ namespace UnityEngine.SceneManagement
     {
         internal readonly SceneData d;
         internal Scene(SceneData data) { d = data; }
-        public string name => d?.name;
         public bool isLoaded => d != null && d.loaded;
-        public bool IsValid() => d != null && d.valid;
     }
 
     public static class SceneManager

@@ -34,12 +34,7 @@ namespace UnityEngine.UI
         public float colorMultiplier, fadeDuration;
     }
 
-    public class Selectable : UIBehaviour
-    {
-        [field: SerializeField] public bool interactable { get; set; } = true;
-        [field: SerializeField] public ColorBlock colors { get; set; }
-        public virtual bool IsInteractable() => interactable;
-    }
+    public class Selectable : UIBehaviour { }
 
     public class Button : Selectable, IPointerClickHandler
     {
@@ -49,7 +44,7 @@ namespace UnityEngine.UI
 
         public virtual void OnPointerClick(PointerEventData eventData)
         {
-            if (IsActive() && IsInteractable()) onClick.Invoke();
+            if (IsActive()) onClick.Invoke();
         }
     }
 
@@ -68,7 +63,7 @@ namespace UnityEngine.UI
 
         public virtual void OnPointerClick(PointerEventData eventData)
         {
-            if (IsActive() && IsInteractable()) isOn = !isOn;
+            if (IsActive()) isOn = !isOn;
         }
     }
 
@@ -87,18 +82,13 @@ namespace UnityEngine.UI.Extensions
 {
     public class NonDrawingGraphic : MaskableGraphic { }
 
-    // Input module for the world-space cursor: tracks the object under it and clicks it on submit.
+    // Input module for the world-space cursor: clicks what the cursor submits; the game has no enter/exit handlers.
     public class VRInputModule : MonoBehaviour
     {
         public static Vector3 cursorPosition;
-        public static GameObject targetObject;
 
-        public static void PointerEnter(GameObject obj) => targetObject = obj;
-
-        public static void PointerExit(GameObject obj)
-        {
-            if (targetObject == obj) targetObject = null;
-        }
+        public static void PointerEnter(GameObject obj) { }
+        public static void PointerExit(GameObject obj) { }
 
         public static void PointerSubmit(GameObject obj)
         {

@@ -17,7 +17,6 @@ namespace CalsaLio.Core.Commands
     {
         public override void Execute()
         {
-            injectionBinder.Bind<AppStartSignal>().ToSingleton().CrossContext();
             injectionBinder.Bind<GameStartSignal>().ToSingleton().CrossContext();
             injectionBinder.Bind<GamePauseSignal>().ToSingleton().CrossContext();
             injectionBinder.Bind<GameResumeSignal>().ToSingleton().CrossContext();
@@ -28,7 +27,6 @@ namespace CalsaLio.Core.Commands
             injectionBinder.Bind<GameSceneLoadedSignal>().ToSingleton().CrossContext();
             injectionBinder.Bind<NewLevelSignal>().ToSingleton().CrossContext();
             injectionBinder.Bind<EndLevelSignal>().ToSingleton().CrossContext();
-            injectionBinder.Bind<CurrentLevelChangeSignal>().ToSingleton().CrossContext();
 
             injectionBinder.Bind<IGameEndModel>().To<GameEndModel>().ToSingleton().CrossContext();
 
@@ -47,8 +45,6 @@ namespace CalsaLio.Core.Commands
                 .To<ResetCurrentScoreCommand>()
                 .To<ResetContinueTimerCommand>()
                 .InSequence();
-            commandBinder.Bind<EndLevelSignal>().To<EndLevelStatisticsCommand>();
-            commandBinder.Bind<CurrentLevelChangeSignal>().To<CurrentLevelStatisticsCommand>();
         }
     }
 }

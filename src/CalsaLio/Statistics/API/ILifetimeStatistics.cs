@@ -9,6 +9,6 @@ namespace CalsaLio.Statistics.API
         int GamesPlayed { get; set; }
         int TapsCount { get; set; }
         int AdsDisplayedCount { get; set; }
-        int CurrentLevel { get; set; }
+        int CurrentLevel { get; }
     }
 }

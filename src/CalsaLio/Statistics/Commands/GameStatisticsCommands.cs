@@ -58,25 +58,4 @@ namespace CalsaLio.Statistics.Commands
             sessionStatistics.DeathsAndLevelsCount++;
         }
     }
-
-    public class EndLevelStatisticsCommand : HCommand
-    {
-        [Inject] private ISessionStatistics sessionStatistics;
-
-        public override void Execute()
-        {
-            sessionStatistics.DeathsAndLevelsCount++;
-        }
-    }
-
-    public class CurrentLevelStatisticsCommand : HCommand
-    {
-        [Inject] private int level;
-        [Inject] private ILifetimeStatistics lifetimeStatistics;
-
-        public override void Execute()
-        {
-            lifetimeStatistics.CurrentLevel = level;
-        }
-    }
 }

@@ -19,6 +19,6 @@ namespace CalsaLio.Statistics.Implementation
         public int GamesPlayed { get => gamesPlayed.Value; set => gamesPlayed.Value = value; }
         public int TapsCount { get => tapsCount.Value; set => tapsCount.Value = value; }
         public int AdsDisplayedCount { get => adsDisplayedCount.Value; set => adsDisplayedCount.Value = value; }
-        public int CurrentLevel { get => currentLevel.Value; set => currentLevel.Value = value; }
+        public int CurrentLevel => currentLevel.Value;
     }
 }

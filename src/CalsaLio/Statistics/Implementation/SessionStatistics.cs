@@ -7,7 +7,7 @@ namespace CalsaLio.Statistics.Implementation
     public class SessionStatistics : ISessionStatistics
     {
         public int GamesPlayed { get; set; }
-        public int CurrentStage { get; private set; }
+        public int CurrentStage { get; }
         public int DeathsAndLevelsCount { get; set; }
         public AdsTimeStatistics AdsTimeStatistics { get; } = new AdsTimeStatistics();
         public AdsDeathsAndLevelsStatistics AdsDeathsAndLevelsStatistics { get; } = new AdsDeathsAndLevelsStatistics();

@@ -12,7 +12,6 @@ namespace CalsaLio.Ads.Implementation.Models
     public class BannerAdsModel : IBannerAdsModel
     {
         [Inject] private BannerShowSignal bannerShow;
-        [Inject] private BannerClickSignal bannerClick;
         [Inject] private BannerHideSignal bannerHide;
 
         private readonly IBannerAdsProviderService service;
@@ -21,7 +20,6 @@ namespace CalsaLio.Ads.Implementation.Models
         {
             this.service = service;
             service.OnBannerShow += OnBannerShow;
-            service.OnBannerClick += () => bannerClick.Dispatch(new AdShowData(AdPlacement.Banner, service.Provider));
         }
 
         public bool IsBannerShown { get; private set; }

@@ -8,7 +8,6 @@ namespace CalsaLio.Ads.Implementation.Services
         /// Raised with the banner's height once it shows.
         /// </summary>
         event UnityAction<float> OnBannerShow;
-        event UnityAction OnBannerClick;
 
         string Provider { get; }
         void CreateBanner();

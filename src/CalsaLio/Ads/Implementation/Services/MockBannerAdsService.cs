@@ -12,8 +12,6 @@ namespace CalsaLio.Ads.Implementation.Services
         private bool isShown;
 
         public event UnityAction<float> OnBannerShow;
-        // The editor banner has nothing to click through to.
-        public event UnityAction OnBannerClick;
 
         public string Provider => "Editor";
 

@@ -1,5 +1,3 @@
-using CalsaLio.API;
-
 namespace CalsaLio.Economy.Bonuses.Api
 {
     /// <summary>
@@ -7,10 +5,5 @@ namespace CalsaLio.Economy.Bonuses.Api
     /// </summary>
     public interface IBonusItemModel
     {
-        bool IsItemInBonus(CustomizationID id);
-        /// <summary>
-        /// Picks the bonus items again from those still locked.
-        /// </summary>
-        void Refresh();
     }
 }

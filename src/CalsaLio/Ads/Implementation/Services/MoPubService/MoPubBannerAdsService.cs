@@ -16,8 +16,6 @@ namespace CalsaLio.Ads.Implementation.Services.MoPubService
         private bool isWanted;
 
         public event UnityAction<float> OnBannerShow;
-        // The SDK stand-in reports no banner clicks.
-        public event UnityAction OnBannerClick;
 
         public string Provider => "MoPub";
 

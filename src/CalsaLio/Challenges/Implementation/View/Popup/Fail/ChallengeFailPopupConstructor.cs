@@ -1,16 +1,7 @@
 using CalsaLio.Challenges.API.Models;
-using CalsaLio.Windows.Factory;
 
 namespace CalsaLio.Challenges.Implementation.View.Popup.Fail {
-    public class ChallengeFailPopupConstructor : IWindowConstructor<ChallengePopup> {
-        private readonly ChallengeData challengeData;
-
-        public ChallengeFailPopupConstructor(ChallengeData challengeData) {
-            this.challengeData = challengeData;
-        }
-
-        public void Construct(ChallengePopup popup) {
-            popup.SetUp(ChallengePopupState.Fail, challengeData);
-        }
+    public class ChallengeFailPopupConstructor : ChallengePopupConstructor {
+        public ChallengeFailPopupConstructor(ChallengeData challengeData) : base(ChallengePopupState.Fail, challengeData) { }
     }
 }
