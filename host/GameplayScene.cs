@@ -110,7 +110,7 @@ namespace Host
             return Engine.Prefab(level);
         }
 
-        // Pickups: two points, a points line and the letters J, E, T at running height, then a turning wall on the ground.
+        // Pickups: two points, a points line and the letters J, E (T comes from the free-letter ad) at running height, then a turning wall on the ground.
         // Charging: a charging-obstacle pair, a wall that slides up after a delay and a point above it.
         static GameObject Section(string name, bool pickups)
         {
@@ -120,15 +120,15 @@ namespace Host
                 Pickup<Points>(section, new Vector2(0, 0));
                 Pickup<Points>(section, new Vector2(1.5f, 0));
                 Pickup<PointsLine>(section, new Vector2(3, 0.5f));
-                for (var i = 0; i < 3; i++)
+                for (var i = 0; i < 2; i++)
                 {
-                    var letter = Build.Object("Letter" + "JET"[i], section.transform);
+                    var letter = Build.Object("Letter" + "JE"[i], section.transform);
                     letter.transform.localPosition = new Vector2(3.75f + 0.5f * i, 0.5f);
                     var box = Build.Add<BoxCollider2D>(letter);
                     box.size = new Vector2(0.5f, 0.5f);
                     box.isTrigger = true;
                     Build.Add<LetterGame2DAsset>(letter, ("text", Build.Add<TextMeshPro>(Build.Object("Char", letter.transform))),
-                        ("background", Build.Add<SpriteRenderer>(letter))).Letter = "JET"[i];
+                        ("background", Build.Add<SpriteRenderer>(letter))).Letter = "JE"[i];
                 }
                 Build.Add<Rotator>(Obstacle("Wall", section, new Vector2(6, 0.5f), new Vector2(1, 3)), ("angle", new Vector3(0, 0, 2)));
             }

@@ -22,22 +22,33 @@ namespace Tests.Jobs
                 HostRun.PlayIn(data, "wait 2", "screen"));
         });
 
-        // Settings at launch, a game to its end (links, rater, currency bonus, leaderboard), a restart (cross promo),
+        // Settings at launch, a game to its end (links, rater, currency bonus, letters under the leaderboard), a restart (cross promo),
         // a second death, then quit. Screens: 0 launch, 1 about over settings, 2 settings, 3 result, 4 leaderboard,
         // 5 restarted, 6 after the promo click, 7 second death, 8 quit window.
         private static readonly Lazy<string[]> End = new(() => HostRun.Play(S("wait 2", "screen",
             "tap SettingsButton", "wait 0.3", "tap AboutButton", "wait 0.3", "screen", "key Escape", "wait 0.3", "screen",
             "tap ContactButton", "tap AdsConsentToggle", "tap AdsConsentToggle", "key Escape", "wait 0.3",
             Death, "tap SkipContinueButton", "wait 2", "screen",
-            "tap RedirectLink(Clone)", "tap RaterButton", "tap CurrencyBonusButton", "wait 1", "tap LeaderboardButton", "wait 0.5", "screen",
+            "tap RedirectLink(Clone)", "tap RaterButton", "tap CurrencyBonusButton", "wait 1", "tap LettersButton", "tap LeaderboardButton", "wait 0.5", "screen",
             "key Escape", "wait 0.3", "press GameInput", "wait 0.2", "release GameInput", "wait 2", "screen",
             "tap CrossPromoButton", "wait 0.5", "screen", "press GameInput", "wait 1", "release GameInput", "wait 7", "screen",
             "wait 2", "tap QuitButton", "wait 0.3", "screen", "tap CloseApplicationButton", "screen")));
 
-        // A short run collecting J, E, T whose continue offer runs out; the word claimed and its timer sped up.
+        // A run collecting J and E whose continue offer runs out; T from the free-letter ad; a second run ending with the
+        // word ready; the word claimed and its timer sped up. Screens: 0 in play, 1 window 2/3, 2 after the ad, 3 second end,
+        // 4 claimed, 5 sped up.
         private static readonly Lazy<string[]> Letters = new(() => HostRun.Play("wait 2", "press GameInput", "wait 0.6", "release GameInput", "wait 2",
-            "screen", "wait 10", "screen", "tap ClaimRewardButton", "wait 0.5", "screen", "tap BonusWindow(Clone)/CloseButton", "wait 0.3",
+            "screen", "wait 10", "tap LettersButton", "wait 0.5", "screen", "tap FreeLetterButton", "wait 0.5", "screen", "key Escape", "wait 0.3",
+            "press GameInput", "wait 0.2", "release GameInput", "wait 2", "press GameInput", "wait 0.6", "release GameInput", "wait 12", "screen",
+            "tap ClaimRewardButton", "wait 0.5", "screen", "tap BonusWindow(Clone)/CloseButton", "wait 0.3",
             "tap SpeedItUpButton", "wait 0.5", "screen"));
+
+        // The word timer counts the device's clock, so a slow run may show a second less.
+        private static int Seconds(string[] screen, string path)
+        {
+            var time = screen.Single(l => l.StartsWith(path + " \"")).Split('"')[1].Split(':');
+            return int.Parse(time[0]) * 60 + int.Parse(time[1]);
+        }
 
         [Fact]
         public void J03_ScoreAndBestScore()
@@ -77,7 +88,7 @@ namespace Tests.Jobs
         public void J06_GameEndAndRestart()
         {
             var o = End.Value;
-            Assert.Contains("Windows/LettersWindow(Clone)/Header \"Word complete!\"", o.Screen(3));
+            Assert.Contains("Windows/LettersWindow(Clone)/Header \"Word complete!\"", Letters.Value.Screen(3));
             o.InOrder("> tap SkipContinueButton", "[HBI] game_finished ", "> press GameInput", "[HBI] game_restarted ", "[HBI] game_started ", "[HBI] death_1 ");
             Assert.Contains("GameplayUI/TopBar/Score \"0\"", o.Screen(5));
             Assert.Contains("StartTutorial/HoldToFly \"Hold to fly\"", o.Screen(5));
@@ -114,14 +125,17 @@ namespace Tests.Jobs
         {
             var o = Letters.Value;
             Assert.Equal(new[] { "J", "E", "T" }, o.Where(l => l.StartsWith("[HBI] letter_collected ")).Select(l => l.Param("letter")));
-            Assert.Equal(new[] { "J", "E", "T" }, o.Screen(0).Where(l => l.StartsWith("GameplayUI/LettersWidget/Letter(Clone)/Char")).Select(l => l[^2..^1]));
-            Assert.Contains("Windows/LettersWindow(Clone)/Count \"3 / 3\"", o.Screen(1));
+            Assert.Equal(new[] { "J", "E", " " }, o.Screen(0).Where(l => l.StartsWith("GameplayUI/LettersWidget/Letter(Clone)/Char")).Select(l => l[^2..^1]));
+            Assert.Contains("Windows/LettersWindow(Clone)/Count \"2 / 3\"", o.Screen(1));
+            o.InOrder("> tap FreeLetterButton", "[MoPub] show rewarded android_freeletter", "[HBI] letter_collected ");
+            Assert.Contains("Windows/LettersWindow(Clone)/Count \"3 / 3\"", o.Screen(2));
             Assert.EndsWith("word=JET", o.Line("[HBI] word_claimed "));
-            Assert.Contains("Windows/BonusWindow(Clone)/Amount \"200\"", o.Screen(2));
-            Assert.Contains("GameplayUI/TopBar/SoftCurrency \"200\"", o.Screen(2));
-            Assert.Contains("GameplayUI/LettersButton/Timer \"01:00\"", o.Screen(2));
+            Assert.Contains("Windows/BonusWindow(Clone)/Amount \"200\"", o.Screen(4));
+            Assert.Contains("GameplayUI/TopBar/SoftCurrency \"200\"", o.Screen(4));
+            var timer = Seconds(o.Screen(4), "GameplayUI/LettersButton/Timer");
+            Assert.InRange(timer, 58, 60);
             o.InOrder("> tap SpeedItUpButton", "[MoPub] show rewarded android_speedupwordtimer");
-            Assert.Contains("Windows/LettersWindow(Clone)/TimerContainer/Timer \"00:30\"", o.Screen(3));
+            Assert.InRange(Seconds(o.Screen(5), "Windows/LettersWindow(Clone)/TimerContainer/Timer"), timer - 31, timer - 30);
         }
 
         [Fact]
