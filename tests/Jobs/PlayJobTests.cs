@@ -125,7 +125,9 @@ namespace Tests.Jobs
         {
             var o = Letters.Value;
             Assert.Equal(new[] { "J", "E", "T" }, o.Where(l => l.StartsWith("[HBI] letter_collected ")).Select(l => l.Param("letter")));
-            Assert.Equal(new[] { "J", "E", " " }, o.Screen(0).Where(l => l.StartsWith("GameplayUI/LettersWidget/Letter(Clone)/Char")).Select(l => l[^2..^1]));
+            // Three slots; the empty one is a placeholder with its text hidden.
+            Assert.Equal(3, o.Screen(0).Count(l => l == "GameplayUI/LettersWidget/Letter(Clone) [image none]"));
+            Assert.Equal(new[] { "J", "E" }, o.Screen(0).Where(l => l.StartsWith("GameplayUI/LettersWidget/Letter(Clone)/Char")).Select(l => l[^2..^1]));
             Assert.Contains("Windows/LettersWindow(Clone)/Count \"2 / 3\"", o.Screen(1));
             o.InOrder("> tap FreeLetterButton", "[MoPub] show rewarded android_freeletter", "[HBI] letter_collected ");
             Assert.Contains("Windows/LettersWindow(Clone)/Count \"3 / 3\"", o.Screen(2));

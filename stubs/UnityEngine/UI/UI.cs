@@ -30,7 +30,7 @@ namespace UnityEngine.UI
 
     public struct ColorBlock
     {
-        public Color normalColor, highlightedColor, pressedColor, disabledColor;
+        public Color normalColor, highlightedColor, pressedColor, selectedColor, disabledColor;
         public float colorMultiplier, fadeDuration;
     }
 

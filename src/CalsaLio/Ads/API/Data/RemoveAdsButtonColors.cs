@@ -23,6 +23,7 @@ namespace CalsaLio.Ads.API.Data
             normalColor = enabledStateColor,
             highlightedColor = enabledStateColor,
             pressedColor = enabledStateColor,
+            selectedColor = enabledStateColor,
             disabledColor = disabledStateColor,
         };
 
@@ -37,6 +38,7 @@ namespace CalsaLio.Ads.API.Data
             normalColor = purchasedStateColor,
             highlightedColor = purchasedStateColor,
             pressedColor = purchasedStateColor,
+            selectedColor = purchasedStateColor,
             disabledColor = purchasedStateColor,
         };
     }

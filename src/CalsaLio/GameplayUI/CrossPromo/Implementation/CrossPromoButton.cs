@@ -91,6 +91,7 @@ namespace CalsaLio.GameplayUI.CrossPromo.Implementation
         public void SlideOut(TweenCallback onComplete = null)
         {
             StopShake();
+            transform.DOKill();
             transform.DOMove(OffScreenPosition, slideInDuration / 2).SetEase(Ease.OutCirc)
                 .OnComplete(onComplete);
         }

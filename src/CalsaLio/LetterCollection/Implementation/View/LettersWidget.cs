@@ -46,7 +46,7 @@ namespace CalsaLio.LetterCollection.Implementation.View
         public void ShowWord(string word, int count = 0)
         {
             Clear();
-            PreparePlaceholders(count);
+            PreparePlaceholders(Mathf.Max(count, word.Length));
             foreach (var c in word)
             {
                 AddLetter(c, count);

@@ -50,11 +50,11 @@ namespace CalsaLio.LetterCollection.Implementation.View
         /// </summary>
         public void EnablePlaceholder(bool isEnabled)
         {
-            isPlaceholder = isEnabled;
-            if (isPlaceholder)
+            if (isEnabled)
             {
                 SetLetter(' ');
             }
+            isPlaceholder = isEnabled;
         }
 
         public void EnableShining(bool isEnabled)

@@ -112,13 +112,9 @@ namespace CalsaLio.LetterCollection.Implementation.View.Buttons
             Refresh();
         }
 
-        /// <summary>
-        /// WordData is dereferenced on the first line, so the null checks below only guard the
-        /// string fields.
-        /// </summary>
         private void UpdateText()
         {
-            View.EnableCollectedInfo(lettersModel.WordData.IsWordActive);
+            View.EnableCollectedInfo(lettersModel.WordData != null && lettersModel.WordData.IsWordActive);
             // With no saved word both counts fall back to 0, giving "0/0".
             var collectedCount = lettersModel.WordData != null && lettersModel.WordData.CollectedString != null
                 ? lettersModel.WordData.CollectedString.Length
