@@ -44,6 +44,7 @@ namespace Tests.Jobs
             host.Play("wait 3");
             host.Output.InOrder("> press GameInput", "[HBI] game_started ", "[HBI] death_1 ");
             Assert.Equal(3f, F(host, host.Type("H.Games.JetpackJump.Game.ScoreController"), "Score"));
+            Assert.DoesNotContain(host.Output, l => l.StartsWith("ERROR"));
         }
 
         [Fact]
@@ -73,6 +74,27 @@ namespace Tests.Jobs
             var title = host.Component(host.Find("Title"), "UnityEngine.UI.Text");
             Assert.Equal("font", host.Call(host.Call(title, "font"), "name"));
             Assert.Equal((0.91f, 0.22f, 0.27f), (F(host, title, "color", "r"), F(host, title, "color", "g"), F(host, title, "color", "b")));
+        }
+
+        [Fact]
+        public void J23_ThemesFadeFullyAndFollowARestartAndRocksFloat()
+        {
+            using var host = new InProcessHost(GameEnd);
+            var scene = host.Type("Host.GameplayScene");
+            string Colours() => string.Join(" ", new[] { ("theme", "_Color1"), ("theme", "_Color2"), ("glow", "_EmisColor") }
+                .Select(m => host.Call(host.Call(scene, m.Item1), "GetColor", m.Item2)));
+            const string second = "RGBA(0.000, 1.000, 1.000, 1.000) RGBA(0.000, 0.000, 1.000, 1.000) RGBA(1.000, 0.000, 1.000, 1.000)";
+            Assert.Equal(second, Colours());
+            host.Play("press GameInput", "wait 0.2", "release GameInput", "wait 0.5");
+            Assert.Equal("RGBA(1.000, 1.000, 1.000, 1.000) RGBA(0.000, 1.000, 0.000, 1.000) RGBA(1.000, 1.000, 0.000, 1.000)", Colours());
+            host.Play("press GameInput", "wait 1", "release GameInput", "wait 9");
+            Assert.Equal(second, Colours());
+
+            var rock = host.Find("Rock");
+            var start = host.Call(host.Component(rock, "H.Games.JetpackJump.Common.MoveOnSin"), "startPosition");
+            var at = host.Call(host.Call(rock, "transform"), "localPosition");
+            Assert.InRange(F(host, at, "y"), F(host, start, "y") - 1, F(host, start, "y") + 1);
+            Assert.NotEqual(F(host, start, "z"), F(host, at, "z"));
         }
 
         [Fact]

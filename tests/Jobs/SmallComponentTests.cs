@@ -1,6 +1,9 @@
 using System;
 using System.IO;
 using DeviseDisplay;
+using H.Games.JetpackJump.Common;
+using H.Games.JetpackJump.Data;
+using H.Games.JetpackJump.Game;
 using H.Games.JetpackJump.Scripts.Pool;
 using Host;
 using Tests.Rules;
@@ -57,6 +60,33 @@ namespace Tests.Jobs
             target.position = new Vector3(6, 8, 5);
             Engine.Run(0.05f);
             Assert.Equal(new Vector3(6, 5, -10), follower.transform.position);
+        }
+
+        [Fact]
+        public void CameraFollowerKeepsItsCurvesInACopyAndAddsThemToTheOffset()
+        {
+            static ExtendedFloatRange Curve(float value) => Build.Set(new ExtendedFloatRange(), ("resultFloat", new[] { new TwoFloatDigits { value = value } }));
+            var prefab = Engine.Prefab(new GameObject("Camera"));
+            Build.Add<CameraFollower>(prefab, ("followMatrix", new Vector2(1, 0)), ("offset", new Vector3(0, 1, -10)), ("actualCameraPositionX", Curve(2)),
+                ("actualCameraPositionY", Curve(3)), ("actualCameraRotationX", Curve(0)), ("actualCameraRotationY", Curve(0)));
+            var camera = UnityEngine.Object.Instantiate(prefab).GetComponent<CameraFollower>();
+            camera.SetTarget(new GameObject("Target") { transform = { position = new Vector3(3, 4, 5) } }.transform);
+
+            Engine.Run(0.05f);
+            Assert.Equal(new Vector3(5, 4, -10), camera.transform.position);
+            UnityEngine.Object.Destroy(prefab);
+        }
+
+        [Fact]
+        public void StayAsSpawnedHoldsWhereItWasPlacedInTheFrameItWasEnabled()
+        {
+            var spawned = new GameObject("Spawned");
+            spawned.AddComponent<StayAsSpawned>();
+            spawned.transform.position = new Vector3(4, 2, 0);
+            Engine.Frame();
+            spawned.transform.position = Vector3.zero;
+            Engine.Frame();
+            Assert.Equal(new Vector3(4, 2, 0), spawned.transform.position);
         }
 
         [Fact]

@@ -8,15 +8,16 @@ namespace H.Games.JetpackJump.Common
 {
     public class CameraFollower : Follower
     {
-        ExtendedFloatRange actualCameraPositionX;
-        ExtendedFloatRange actualCameraPositionY;
-        ExtendedFloatRange actualCameraRotationX;
-        ExtendedFloatRange actualCameraRotationY;
+        [SerializeField] ExtendedFloatRange actualCameraPositionX;
+        [SerializeField] ExtendedFloatRange actualCameraPositionY;
+        [SerializeField] ExtendedFloatRange actualCameraRotationX;
+        [SerializeField] ExtendedFloatRange actualCameraRotationY;
 
         float points;
 
         protected override void UpdatePosition()
         {
+            points = ScoreController.GetScore();
             // The rotation from the curves is only logged and never applied to the transform.
             Debug.Log("Camera update" + Quaternion.Euler(actualCameraRotationX.GetValue(points),actualCameraRotationY.GetValue(points), 0));
 

@@ -43,22 +43,22 @@ namespace H.Games.JetpackJump.Common
 
         void OnEnable()
         {
+            int score = (int) ScoreController.Score;
+
+            // Example: score 250, interval 100, 3 themes gives (250 / 100) % 3 = 2. An interval of
+            // zero throws DivideByZeroException.
+            int initialThemeIndex = (score / themeScoreInterval) % colorThemes.Length;
             for (int i = 0; i < numOfColors; i++)
             {
                 foreach (Material mat in materials)
                 {
-                    Color firstColor = colorThemes[0].GetColor(i);
+                    Color firstColor = colorThemes[initialThemeIndex].GetColor(i);
                     // With no format arguments the name is used unchanged, so every colour index
                     // writes the same property and the last index wins.
                     mat.SetColor(string.Format(colorNameFormat), firstColor);
                 }
             }
             
-            int score = (int) ScoreController.Score;
-
-            // Example: score 250, interval 100, 3 themes gives (250 / 100) % 3 = 2. An interval of
-            // zero throws DivideByZeroException.
-            int initialThemeIndex = (score / themeScoreInterval) % colorThemes.Length;
             prevThemeIndex = initialThemeIndex;
 
             ScoreController.OnScoreUpdated += ProcessScoreUpdated;
@@ -78,8 +78,7 @@ namespace H.Games.JetpackJump.Common
 
         protected override void SetColors(ColorThemeData colorTheme)
         {
-            // Every fade started below shares this one counter with Update, so each running
-            // coroutine also advances it.
+            // Every fade started below follows this one counter, which Update advances.
             counter = 0f;
 
             for (int i = 0; i < numOfColors; i++)
@@ -95,15 +94,12 @@ namespace H.Games.JetpackJump.Common
         {
             while (counter < changeColorDelay)
             {
-                counter += Time.deltaTime;
-
-            	// Color.Lerp clamps t to 0..1, so the step that passes changeColorDelay lands
-            	// exactly on newColor.
             	Color lerped = Color.Lerp(oldColor, newColor, counter / changeColorDelay);
 
                 material.SetColor(colorName, lerped);
                 yield return null;
             }
+            material.SetColor(colorName, newColor);
 
         }
     }

@@ -55,20 +55,20 @@ namespace H.Games.JetpackJump.Common
 
         void OnEnable()
         {
+            int score = (int) ScoreController.Score;
+
+            int initialThemeIndex = (score / themeScoreInterval) % colorThemes.Length;
             for (int i = 0; i < numOfColors; i++)
             {
                 foreach (Material mat in materials)
                 {
-                    Color firstColor = colorThemes[0].GetColor(i);
+                    Color firstColor = colorThemes[initialThemeIndex].GetColor(i);
                     // Example: firstColor 1 and i 0 give "_Color1". With firstColor 0 they give
                     // "_Color0".
                     mat.SetColor(string.Format(colorNameFormat, i + this.firstColor), firstColor);
                 }
             }
             
-            int score = (int) ScoreController.Score;
-
-            int initialThemeIndex = (score / themeScoreInterval) % colorThemes.Length;
             prevThemeIndex = initialThemeIndex;
 
             ScoreController.OnScoreUpdated += ProcessScoreUpdated;
@@ -120,33 +120,31 @@ namespace H.Games.JetpackJump.Common
         }
 
         /// <summary>
-        /// Takes newColor before oldColor. It stops once the shared counter reaches
-        /// changeColorDelay, and each running coroutine adds its own frame delta.
+        /// Takes newColor before oldColor. It follows the shared counter that Update advances and
+        /// ends on newColor once the counter reaches changeColorDelay.
         /// </summary>
         private IEnumerator<WaitForEndOfFrame> SetColorInTime(int hash, Color newColor, Color oldColor, Material material)
         {
             while (counter < changeColorDelay)
             {
-                counter += Time.deltaTime;
-
                 Color lerped = Color.Lerp(oldColor, newColor, counter / changeColorDelay);
 
                 material.SetColor(hash, lerped);
                 yield return null;
             }
+            material.SetColor(hash, newColor);
         }
 
         private IEnumerator<WaitForEndOfFrame> SetColorInTime(string colorName, Color oldColor, Color newColor, Material material)
         {
             while (counter < changeColorDelay)
             {
-                counter += Time.deltaTime;
-
                 Color lerped = Color.Lerp(oldColor, newColor, counter / changeColorDelay);
 
                 material.SetColor(colorName, lerped);
                 yield return null;
             }
+            material.SetColor(colorName, newColor);
 
         }
 

@@ -60,7 +60,7 @@ namespace H.Games.JetpackJump.Common
         void CalculatePosition()
         {
             currentPosition.y = startPosition.y + Mathf.Sin((transform.position.x * multiplier) + randVector.y);
-            currentPosition.y = startPosition.z + Mathf.Sin((transform.position.z * multiplier) + randVector.z);
+            currentPosition.z = startPosition.z + Mathf.Sin((transform.position.z * multiplier) + randVector.z);
             // The object drifts left by randVector.x times multiplier per recalculation, not per
             // second; for example, 0.2 × 0.2 = 0.04 units.
             currentPosition.x = currentPosition.x - (randVector.x * multiplier);

@@ -53,6 +53,7 @@ namespace H.Games.JetpackJump.Game
         private void OnDestroy()
         {
             instance = null;
+            score = 0f;
         }
 
         public static ScoreController GetInstance()

@@ -16,9 +16,9 @@ namespace H.Games.JetpackJump.Game
 
         void Update()
         {
-            // The object is pinned every frame to the stored position, which is zero or the
-            // previous capture until this enable's capture runs.
-            transform.position = position;
+            // Once this enable's capture has run, the object is pinned every frame to it.
+            if (corutine == null)
+                transform.position = position;
         }
 
         IEnumerator waitTillEndOfFrame()
@@ -27,6 +27,7 @@ namespace H.Games.JetpackJump.Game
             // object was enabled are kept.
             yield return new WaitForEndOfFrame();
             position = transform.position;
+            corutine = null;
         }
     }
 }

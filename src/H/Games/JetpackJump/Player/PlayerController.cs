@@ -19,7 +19,7 @@ namespace H.Games.JetpackJump.Player
 
         [SerializeField] private GameObject explosion;
 
-        private PlayerController instance;
+        private static PlayerController instance;
 
         private void Awake()
         {
