@@ -52,10 +52,10 @@ namespace H.Games.JetpackJump.Common
             {
                 foreach (Material mat in materials)
                 {
-                    Color firstColor = colorThemes[initialThemeIndex].GetColor(i);
+                    Color initialColor = colorThemes[initialThemeIndex].GetColor(i);
                     // With no format arguments the name is used unchanged, so every colour index
                     // writes the same property and the last index wins.
-                    mat.SetColor(string.Format(colorNameFormat), firstColor);
+                    mat.SetColor(string.Format(colorNameFormat), initialColor);
                 }
             }
             

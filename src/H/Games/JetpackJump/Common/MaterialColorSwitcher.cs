@@ -62,10 +62,10 @@ namespace H.Games.JetpackJump.Common
             {
                 foreach (Material mat in materials)
                 {
-                    Color firstColor = colorThemes[initialThemeIndex].GetColor(i);
+                    Color initialColor = colorThemes[initialThemeIndex].GetColor(i);
                     // Example: firstColor 1 and i 0 give "_Color1". With firstColor 0 they give
                     // "_Color0".
-                    mat.SetColor(string.Format(colorNameFormat, i + this.firstColor), firstColor);
+                    mat.SetColor(string.Format(colorNameFormat, i + firstColor), initialColor);
                 }
             }
             

@@ -22,10 +22,10 @@ namespace H.Games.JetpackJump.Data
             if (resultFloat.Length <= 0)
                 return 0;
 
-            var firstIndex = resultFloat.First();
+            var firstItem = resultFloat.First();
 
-            if (userKeyValue < firstIndex.key)
-                return firstIndex.value;
+            if (userKeyValue < firstItem.key)
+                return firstItem.value;
 
             for (int i = 1; i < resultFloat.Length; i++)
             {

@@ -55,7 +55,7 @@ namespace H.Games.JetpackJump.Game
         /// Distance is measured from the x where the run began, so this is that x; a continue
         /// shifts it so travelled distance carries over.
         /// </summary>
-        public static float StartDelay => startPosition.x;
+        public static float StartPositionX => startPosition.x;
 
 
         private void Awake()

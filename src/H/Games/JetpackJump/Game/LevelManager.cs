@@ -63,7 +63,7 @@ namespace H.Games.JetpackJump.Game
                 case MeasureDistance.distance:
                     // Distance is taken from the run's start x, so a continue does not count
                     // travel before it.
-                    distance = transform.position.x - GameController.StartDelay;
+                    distance = transform.position.x - GameController.StartPositionX;
                     break;
                 case MeasureDistance.points:
                     distance = ScoreController.GetScore();

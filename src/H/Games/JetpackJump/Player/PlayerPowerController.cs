@@ -9,7 +9,7 @@ namespace H.Games.JetpackJump.Player
 {
     public class PlayerPowerController : MonoBehaviour
     {
-        private ExtendedFloatRange actualSpeed;
+        private ExtendedFloatRange actualPower;
         private new Rigidbody2D rigidbody;
 
         private float score;
@@ -18,7 +18,7 @@ namespace H.Games.JetpackJump.Player
         private void Start()
         {
             rigidbody = GetComponent<Rigidbody2D>();
-            actualSpeed = HApi.Utils.GetConfig<JetpackJumpCustomConfig>().playerPower;
+            actualPower = HApi.Utils.GetConfig<JetpackJumpCustomConfig>().playerPower;
             deltaPower = HApi.Utils.GetConfig<JetpackJumpCustomConfig>().deltaTimeBiggerPower;
             deltaMultiply = HApi.Utils.GetConfig<JetpackJumpCustomConfig>().deltaMultiplyBiggerPower;
 
@@ -45,12 +45,12 @@ namespace H.Games.JetpackJump.Player
             // Example: force 1000, fixed step 0.02, multiplier 2 gives 40 instead of 20.
             if (animator.GetFloat("Power") < deltaPower)
             {
-                rigidbody.AddForce(Vector2.up * actualSpeed.GetValue(score) * Time.fixedDeltaTime * deltaMultiply);
+                rigidbody.AddForce(Vector2.up * actualPower.GetValue(score) * Time.fixedDeltaTime * deltaMultiply);
                 SoundController.GetInstance().StartEngine();
             }
             else
             {
-                rigidbody.AddForce(Vector2.up * actualSpeed.GetValue(score) * Time.fixedDeltaTime);
+                rigidbody.AddForce(Vector2.up * actualPower.GetValue(score) * Time.fixedDeltaTime);
             }
 
         }
