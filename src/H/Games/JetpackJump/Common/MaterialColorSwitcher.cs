@@ -102,7 +102,7 @@ namespace H.Games.JetpackJump.Common
                 	// overload takes them the other way round.
                 	StartCoroutine(SetColorInTime(singleColorHash, colorTheme.GetColor(i), mat.GetColor(singleColorHash), mat));
                 }
-                else if(i < colorNames.Length && firstColor == 1)
+                else if(i < colorNames.Length && firstColor == defaultFirstColor)
                     {
                         Debug.Log("Material color switcher " + colorHashes[i]);
                         Debug.Log("Material color switcher " + colorTheme.GetColor(i));

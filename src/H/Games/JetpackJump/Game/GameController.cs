@@ -139,8 +139,7 @@ namespace H.Games.JetpackJump.Game
             // death point. For example, a death at x 40 and a respawn at x 40 leave it unchanged.
             if (IsContinue)
             {
-                var a = playerInstance.transform.position - playerDiePosition;
-                startPosition += a;
+                startPosition += playerInstance.transform.position - playerDiePosition;
             }
             else
             {

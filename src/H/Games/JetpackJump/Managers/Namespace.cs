@@ -1,2 +1,2 @@
-// A namespace that files of the first commit import but take no type from.
+// A namespace that some files import but take no type from.
 namespace H.Games.JetpackJump.Managers { }
