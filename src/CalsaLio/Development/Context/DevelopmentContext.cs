@@ -17,13 +17,13 @@ namespace CalsaLio.Development.Context
     /// </summary>
     public class DevelopmentContext : HContext
     {
-        private readonly DevelopmentContextView devContext;
+        private readonly DevelopmentContextView devContextView;
 
         public DevelopmentContext(MonoBehaviour view) : base(view)
         {
-            devContext = view as DevelopmentContextView;
+            devContextView = view as DevelopmentContextView;
             // Spawns the activator in the constructor, before mapBindings runs.
-            devContext.SpawnActivator();
+            devContextView.SpawnActivator();
         }
 
         protected override void mapBindings()
@@ -35,10 +35,10 @@ namespace CalsaLio.Development.Context
             mediationBinder.BindView<FPSCounterText>().ToMediator<FPSCounterTextMediator>();
 
             // The named int lets the soft-currency action read the amount set in the inspector.
-            injectionBinder.Bind<int>().ToValue(devContext.SoftCurrencyValue).ToName(DevKeys.SoftCurrencyValue);
-            injectionBinder.Bind<FPSCounterText>().ToValue(devContext.FPS);
-            injectionBinder.Bind<IDevButtons>().ToValue(devContext.DevButtons);
-            injectionBinder.Bind<ConfigsWindow>().ToValue(devContext.ConfigsWindow);
+            injectionBinder.Bind<int>().ToValue(devContextView.SoftCurrencyValue).ToName(DevKeys.SoftCurrencyValue);
+            injectionBinder.Bind<FPSCounterText>().ToValue(devContextView.FPS);
+            injectionBinder.Bind<IDevButtons>().ToValue(devContextView.DevButtons);
+            injectionBinder.Bind<ConfigsWindow>().ToValue(devContextView.ConfigsWindow);
 
             commandBinder.Bind<InitDevActionsSignal>()
                 .To<AddIncreseSoftCurrencyDevAction>()

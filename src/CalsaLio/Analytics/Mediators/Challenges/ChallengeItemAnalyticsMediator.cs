@@ -13,11 +13,11 @@ namespace CalsaLio.Analytics.Mediators.Challenges {
 
 		protected override void OnClick() {
 			// The ids come from the clicked item's ChallengeId, not from the running challenge.
-			ChallengeData activeChallenge = challengesModel.GetChallenge(View.ChallengeId);
+			ChallengeData challengeData = challengesModel.GetChallenge(View.ChallengeId);
 			analytics.LogEvent(factory.CreateEvent("challenge_clicked")
 				.ST1("bonus")
-				.Parameter("challenge_id", activeChallenge.ConfigData.Id)
-				.Parameter("challenge_n", activeChallenge.Index));
+				.Parameter("challenge_id", challengeData.ConfigData.Id)
+				.Parameter("challenge_n", challengeData.Index));
 		}
 	}
 }

@@ -2,7 +2,7 @@ using CalsaLio.Development.API;
 using CalsaLio.Development.Implementation.DevButtons;
 using CalsaLio.Strange;
 using UnityEngine.SceneManagement;
-using Extensions = System.Linq.Enumerable;
+using System.Linq;
 
 namespace CalsaLio.Development.Implementation.Activator
 {
@@ -67,8 +67,8 @@ namespace CalsaLio.Development.Implementation.Activator
         /// </summary>
         private bool ShouldActivate()
         {
-            float min = Extensions.Min(clickTimes);
-            float max = Extensions.Max(clickTimes);
+            float min = Enumerable.Min(clickTimes);
+            float max = Enumerable.Max(clickTimes);
             return max - min <= View.ClicksDelays;
         }
 
