@@ -1,4 +1,4 @@
-// Namespaces that files of the first commit import but take no type from.
+// Namespaces that some files import but take no type from.
 namespace CalsaLio.Configuration { }
 namespace CalsaLio.Core.Signals.Services { }
 namespace CalsaLio.Database.API { }

@@ -33,7 +33,7 @@ namespace CalsaLio.Back {
         private static void Refresh() {
             // Sorting happens lazily on each back press rather than on register, so priority
             // changes made after registration are picked up.
-            handlers.Sort((Comparison<BackHandler>) BackHandler.Compare);
+            handlers.Sort(BackHandler.Compare);
         }
 
         private static void TryStartUpdate() {

@@ -36,7 +36,7 @@ namespace CalsaLio.Analytics.Commands {
 			}
 			
 			// If the customization item cannot be found, the value is 0 rather than an error.
-			if (retentionBonusData as ItemBonusData is var itemData && itemData != null) {
+			if (retentionBonusData is ItemBonusData itemData) {
 				CustomizationItemData data = economy.GetCustomizationItem(itemData.customizationID);
 
 				return data == null ? 0 : data.price;

@@ -42,8 +42,7 @@ namespace CalsaLio.LetterCollection.Implementation
         {
             get
             {
-                var timestamp = nextWordTimestamp.Value;
-                long timediff = (long) (timestamp - DateTimeUtils.ToTimestamp(DateTime.Now));
+                long timediff = nextWordTimestamp.Value - DateTimeUtils.ToTimestamp(DateTime.Now);
                 return Mathf.Max(0, (int) timediff);
             } 
             set
@@ -139,9 +138,7 @@ namespace CalsaLio.LetterCollection.Implementation
         /// </summary>
         public void Refresh()
         {
-            var newWord = sharedConfig.GetRandomWord(collectedWords.Value);
-
-            CurrentWord = newWord;
+            CurrentWord = sharedConfig.GetRandomWord(collectedWords.Value);
             CollectedString = string.Empty;
             TimerBoostCount = 0;
         }

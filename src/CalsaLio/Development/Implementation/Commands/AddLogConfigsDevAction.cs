@@ -20,25 +20,21 @@ namespace CalsaLio.Development.Implementation.Commands
 
         private void LogConfigs()
         {
-            var window = configsWindow;
-
             // FindObjectsOfTypeAll also returns configs that are loaded but not in the scene.
             // Sorting by ConfigID gives a stable order.
             var configs = Resources.FindObjectsOfTypeAll<AbstractConfig>()
                 .OrderBy(x => x.ConfigID)
                 .ToArray();
-            window.PopulateConfigs(configs);
+            configsWindow.PopulateConfigs(configs);
 
-            var lastFetchTime = lastConfigFetchTime.Value;
-            window.SetLastFetch(lastFetchTime);
+            configsWindow.SetLastFetch(lastConfigFetchTime.Value);
 
             foreach (var config in configs)
             {
-                var format = $"{config.name}: {JsonUtility.ToJson(config, true)}\n\n";
-                Debug.Log(format);
+                Debug.Log($"{config.name}: {JsonUtility.ToJson(config, true)}\n\n");
             }
 
-			window.Show();
+			configsWindow.Show();
         }
     }
 }

@@ -27,8 +27,7 @@ namespace CalsaLio.LetterCollection.Implementation.Commands
                 return;
             }
 
-            var windowData = windowFactory.CreateWindow<LettersWindow>();
-            windowData.Show();
+            windowFactory.CreateWindow<LettersWindow>().Show();
         }
     }
 }
